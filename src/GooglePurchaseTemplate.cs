@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain data holder for one purchase. The fields are public strings and are not checked.
+/// </summary>
+public class GooglePurchaseTemplate
+{
+	public string orderId;
+	public string packageName;
+	public string SKU;
+	
+	//not used in this script, but it is here as an extra
+	public string developerPayload;
+}
