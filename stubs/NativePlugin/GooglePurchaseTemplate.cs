@@ -1,3 +1,4 @@
+// The native plug-in's own purchase record (a data class of the plug-in, moved here from the game's files).
 using UnityEngine;
 
 /// <summary>

@@ -1,0 +1,234 @@
+// Stand-in for the native plug-in's Google Play store (AndroidInAppPurchaseManager,
+// AndroidInventory, BillingResult, BillingResponses). It is not the plug-in: the store knows the
+// added SKUs with a placeholder title and price (a test may set them with SetProduct), and it
+// answers unpaid: every purchase ends in "on_product_purchased" with a failed BillingResult, unless
+// a test called SetNextPurchaseSucceeds, which makes the next one succeed. Answers come on the next
+// frame.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+
+public static class BillingResponses
+{
+	public const int OK = 0;
+	public const int USER_CANCELED = 1;
+	public const int BILLING_UNAVAILABLE = 3;
+	public const int ITEM_UNAVAILABLE = 4;
+	public const int DEVELOPER_ERROR = 5;
+	public const int ERROR = 6;
+	public const int ITEM_ALREADY_OWNED = 7;
+	public const int ITEM_NOT_OWNED = 8;
+}
+
+public class BillingResult
+{
+	readonly int _response;
+	readonly string _message;
+	readonly GooglePurchaseTemplate _purchase;
+
+	public BillingResult(int response, string message, GooglePurchaseTemplate purchase = null)
+	{
+		_response = response;
+		_message = message;
+		_purchase = purchase;
+	}
+
+	public int response
+	{
+		get { return _response; }
+	}
+
+	public string message
+	{
+		get { return _message; }
+	}
+
+	public bool isSuccess
+	{
+		get { return _response == BillingResponses.OK; }
+	}
+
+	public bool isFailure
+	{
+		get { return !isSuccess; }
+	}
+
+	// A GooglePurchaseTemplate (SKU, orderId), or null.
+	public GooglePurchaseTemplate purchase
+	{
+		get { return _purchase; }
+	}
+
+	public override string ToString()
+	{
+		return "BillingResult " + _response + " " + _message;
+	}
+}
+
+public class AndroidInventory
+{
+	readonly Dictionary<string, GoogleProductTemplate> details = new Dictionary<string, GoogleProductTemplate>();
+	readonly List<string> owned = new List<string>();
+
+	// The GoogleProductTemplate of a SKU the store has described, or null.
+	public GoogleProductTemplate GetProductDetails(string SKU)
+	{
+		GoogleProductTemplate product;
+		return details.TryGetValue(SKU, out product) ? product : null;
+	}
+
+	public bool IsProductPurchased(string SKU)
+	{
+		return owned.Contains(SKU);
+	}
+
+	internal void Describe(string SKU, GoogleProductTemplate product)
+	{
+		details[SKU] = product;
+	}
+
+	internal void SetOwned(string SKU, bool isOwned)
+	{
+		owned.Remove(SKU);
+		if (isOwned)
+			owned.Add(SKU);
+	}
+}
+
+public class AndroidInAppPurchaseManager : EventDispatcher
+{
+	// What the store would tell about a product: title and local price ("$0.99"), by SKU.
+	static readonly Dictionary<string, KeyValuePair<string, string>> catalogue = new Dictionary<string, KeyValuePair<string, string>>();
+	static bool nextPurchaseSucceeds;
+	static int orders;
+
+	static AndroidInAppPurchaseManager()
+	{
+		Host.Resetting += () =>
+		{
+			catalogue.Clear();
+			nextPurchaseSucceeds = false;
+		};
+	}
+
+	readonly List<string> skus = new List<string>();
+	readonly AndroidInventory _inventory = new AndroidInventory();
+
+	public AndroidInventory inventory
+	{
+		get { return _inventory; }
+	}
+
+	public static void SetProduct(string SKU, string title, string price)
+	{
+		catalogue[SKU] = new KeyValuePair<string, string>(title, price);
+	}
+
+	// The next purchase, and only it, is paid.
+	public static void SetNextPurchaseSucceeds()
+	{
+		nextPurchaseSucceeds = true;
+	}
+
+	public void addProduct(string SKU)
+	{
+		if (!skus.Contains(SKU))
+			skus.Add(SKU);
+	}
+
+	public void loadStore(string base64EncodedPublicKey)
+	{
+		NativeQueue.Later(() => dispatch("on_billing_setup_finished", new BillingResult(BillingResponses.OK, "Setup successful.")));
+	}
+
+	public void retrieveProducDetails()
+	{
+		NativeQueue.Later(() =>
+		{
+			foreach (string sku in skus)
+				_inventory.Describe(sku, ProductTemplate(sku));
+			dispatch("on_retrieve_produc_finished", new BillingResult(BillingResponses.OK, "Inventory refresh successful."));
+		});
+	}
+
+	public void purchase(string SKU)
+	{
+		NativeQueue.Later(() =>
+		{
+			BillingResult result;
+			if (nextPurchaseSucceeds)
+			{
+				nextPurchaseSucceeds = false;
+				_inventory.SetOwned(SKU, true);
+				string order = "order-" + (++orders).ToString(CultureInfo.InvariantCulture);
+				Debug.Log("Store: " + SKU + " bought");
+				result = new BillingResult(BillingResponses.OK, "Success", PurchaseTemplate(SKU, order));
+			}
+			else
+			{
+				Debug.Log("Store: " + SKU + " not paid");
+				result = new BillingResult(BillingResponses.USER_CANCELED, "Payment not made");
+			}
+			dispatch("on_product_purchased", result);
+		});
+	}
+
+	public void consume(string SKU)
+	{
+		NativeQueue.Later(() =>
+		{
+			BillingResult result;
+			if (_inventory.IsProductPurchased(SKU))
+			{
+				_inventory.SetOwned(SKU, false);
+				result = new BillingResult(BillingResponses.OK, "Successful consume", PurchaseTemplate(SKU, null));
+			}
+			else
+				result = new BillingResult(BillingResponses.ITEM_NOT_OWNED, "Item not owned");
+			dispatch("on_product_consumed", result);
+		});
+	}
+
+	static GoogleProductTemplate ProductTemplate(string SKU)
+	{
+		KeyValuePair<string, string> known;
+		if (!catalogue.TryGetValue(SKU, out known))
+			known = new KeyValuePair<string, string>(SKU.Substring(SKU.LastIndexOf('.') + 1), "$0.99");
+		return new GoogleProductTemplate { SKU = SKU, title = known.Key, price = known.Value, description = "" };
+	}
+
+	static GooglePurchaseTemplate PurchaseTemplate(string SKU, string orderId)
+	{
+		return new GooglePurchaseTemplate { SKU = SKU, orderId = orderId };
+	}
+}
+
+public static class AndroidMessage
+{
+	public static void Create(string title, string message)
+	{
+		Host.ShowDialog(title, message, new string[] { "Ok" }, answer => { });
+	}
+}
+
+// The Google Play rate pop-up: the answer is the button index (0 rate, 1 later, 2 no); rate also
+// opens the store page.
+public class AndroidRateUsPopUp : NativePopUp
+{
+	string url;
+
+	public static AndroidRateUsPopUp Create(string title, string message, string url, string yes, string later, string no)
+	{
+		AndroidRateUsPopUp popUp = Show<AndroidRateUsPopUp>(title, message, new string[] { yes, later, no });
+		popUp.url = url;
+		return popUp;
+	}
+
+	protected override void Answered(int button)
+	{
+		if (button == 0)
+			Application.OpenURL(url);
+		base.Answered(button);
+	}
+}
