@@ -223,7 +223,7 @@ public class AndroidInappsApiProxy : ApiProxy
 		pop.addEventListener("complete", OnRatePopupClose);		
 		return dispatcher;
 	}
-	public void OnRatePopupClose(CEvent e) 
+	public override void OnRatePopupClose(CEvent e) 
 	{
 		Debug.Log("AndroidInappsApiProxy; OnRatePopupClose; e.data = " + e.data);
 		dispatcher.dispatch(ApiManager.ON_RATEPOPUP_CLOSED, e.data);

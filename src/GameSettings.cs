@@ -988,7 +988,7 @@ public class GameSettings : MonoBehaviour {
 		if(iCloudInitStatus == "pending") return;
 		
 		if(saveAndLoad != null){
-			LoadData();
+			if(GetUseiCloud()) LoadData();
 		} else {
 			iCloudInitStatus = "pending";
 			GameObject g = new GameObject();

@@ -24,6 +24,6 @@ public class tk2dCamera : MonoBehaviour
 
 	void Awake()
 	{
-		instance = this;
+		if (instance == null) instance = this;
 	}
 }

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// The in-level pause button ("PauseButton", with a tk2dUIItem). A tap pauses or resumes the game
+/// through GameSettings, which calls Pause/UnPause back here when the state really changes (also
+/// when the app loses focus), so the icon always shows the game's state: the pause icon while
+/// playing, the play icon while paused.
+/// </summary>
+public class PauseButtonBehaviour : MonoBehaviour {
+
+	// children "PauseGraphic" and "PlayGraphic" when not set
+	public GameObject pauseGraphic;
+	public GameObject playGraphic;
+
+	bool paused = false;
+
+	void Awake () {
+		if(pauseGraphic == null){
+			Transform t = transform.FindChild("PauseGraphic");
+			if(t != null) pauseGraphic = t.gameObject;
+		}
+		if(playGraphic == null){
+			Transform t = transform.FindChild("PlayGraphic");
+			if(t != null) playGraphic = t.gameObject;
+		}
+		UpdateIcon();
+	}
+
+	// Use this for initialization
+	void Start () {
+		GetComponent<tk2dUIItem>().OnClick += OnPauseButtonClick;
+	}
+
+	void OnPauseButtonClick () {
+		SoundManager.PlaySFX(SoundManager.Load("interface_and_menu_click"));
+		if(paused){
+			GameSettings.Instance.UnPause();
+		} else {
+			GameSettings.Instance.Pause();
+		}
+	}
+
+	// called by GameSettings when the game got paused
+	public void Pause () {
+		paused = true;
+		UpdateIcon();
+	}
+
+	// called by GameSettings when the game runs again
+	public void UnPause () {
+		paused = false;
+		UpdateIcon();
+	}
+
+	void UpdateIcon () {
+		if(pauseGraphic != null) pauseGraphic.SetActive(!paused);
+		if(playGraphic != null) playGraphic.SetActive(paused);
+	}
+}
