@@ -26,6 +26,7 @@ namespace Example
   key <KeyCode>            press a key for one frame (e.g. key S)
   answer [button]          answer the open dialog: a button index or its text (default 0)
   dialogs                  list the open dialogs
+  dismiss                  close the interstitial ad on screen (Chartboost)
   focus on|off             the app gains or loses focus
   pause on|off             the app is paused (sent to the background) or resumed
   quit                     quit the app (OnApplicationQuit) and end
@@ -83,6 +84,7 @@ namespace Example
 						break;
 					case "key": Key(Arg(a, 1, "key <KeyCode>")); break;
 					case "answer": Answer(a.Length > 1 ? Rest(a, 1, "") : "0"); break;
+					case "dismiss": if (!Chartboost.CBManager.DismissInterstitial()) throw new CommandError("no interstitial is shown"); Host.Step(); break;
 					case "dialogs": Dialogs(); break;
 					case "focus": Host.SendFocus(OnOff(a)); Host.Step(); break;
 					case "pause": Host.SendPause(OnOff(a)); Host.Step(); break;

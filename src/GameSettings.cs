@@ -411,8 +411,8 @@ public class GameSettings : MonoBehaviour {
 			string locale = "USD"; // just to make this more testable.	
 			
 			// Turns the store price string into cents, e.g. "$1,99" becomes "1.99" and then 199.
-			// The float product is truncated, so a value such as 1.99 * 100 may become 198.
-			int priceInt = (int)((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
+			// The float product is rounded, since 4.49 * 100 is 448.99997 as a float.
+			int priceInt = Mathf.RoundToInt((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
 			ApiManager.Instance.Track("HintsBought:Pack"+Instance.AddZeroes(amount, 2), locale, priceInt);
 		}
 		
@@ -441,7 +441,7 @@ public class GameSettings : MonoBehaviour {
 		// track revenue (Revenue Tracking)
 		string price = ApiManager.Instance.GetPrice(itemId).Replace("$", string.Empty).Replace(",", ".");
 		string locale = "USD"; // just to make this more testable.	
-		int priceInt = (int)((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
+		int priceInt = Mathf.RoundToInt((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
 		ApiManager.Instance.Track("KeysBought:Pack"+Instance.AddZeroes(amount, 2), locale, priceInt);
 		
 		SaveData();
@@ -1480,12 +1480,13 @@ public class GameSettings : MonoBehaviour {
 		int i;
 		int l = ratePopupSeen.Length;
 		// ratePopupSeen holds zone numbers at index zone - 1, so a zone that already showed the
-		// like prompt is skipped.
+		// prompt is skipped.
 		for(i = 0; i < l; i++){
 			if(ratePopupSeen[i] == zone){
 				return;
 			}
 		}
+		ratePopupSeen[zone-1] = zone;
 		
 		Debug.Log ("GameSettings; ShowRatePopup; trying to show rate popup");
 		

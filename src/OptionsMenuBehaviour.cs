@@ -343,6 +343,7 @@ public class OptionsMenuBehaviour : MonoBehaviour {
 			defaultMusicOn.SetActive(true);
 			defaultMusicOff.SetActive(false);
 		}
+		GameSettings.Instance.SaveData();
 	}
 	
 	void defaultSFXUp() {
@@ -363,6 +364,7 @@ public class OptionsMenuBehaviour : MonoBehaviour {
 			// The click is played again after enabling effects so the user hears the change.
 			SoundManager.PlaySFX(SoundManager.Load("interface_and_menu_click"));
 		}
+		GameSettings.Instance.SaveData();
 	}
 	
 	void LanguageButtonUp(tk2dUIItem target) {

@@ -124,7 +124,8 @@ namespace Example
 			Board(def, holder);
 
 			var ui = Obj("InterfaceElements", (Transform)null, 960, 80, -50);
-			var pause = Button("PauseButton", ui, -840, 0, -1, 120, 120);
+			// In front of the pause overlay (z -250), so a tap on it resumes.
+			var pause = Button("PauseButton", ui, -840, 0, -210, 120, 120);
 			Sprite("PauseGraphic", pause.gameObject);
 			Sprite("PlayGraphic", pause.gameObject);
 			Add<PauseButtonBehaviour>(pause.gameObject);

@@ -139,6 +139,8 @@ namespace Example
 			var facebook = Button("FacebookButton", menu, 1560, -200);
 			Add<ResizeComponent>(options.gameObject, r => r.side = "left");
 			Add<ResizeComponent>(facebook.gameObject, r => r.side = "right");
+			// On an iPad (4:3) the achievements button takes its own place, clear of the moved-in Facebook button.
+			Add<ResizeComponent>(achievements.gameObject, r => r.iPadX = 1140);
 
 			var volume = Button("VolumeButton", menu, 160, 980);
 			Sprite("AudioOnButtonGraphic", volume.gameObject);
@@ -248,6 +250,8 @@ namespace Example
 				Add<PageArrowBehaviour>(previous.gameObject, a => { a.direction = 1; a.levelSelect = lsb; }),
 				Add<PageArrowBehaviour>(next.gameObject, a => { a.direction = -1; a.levelSelect = lsb; }),
 			};
+			Add<ResizeComponent>(previous.gameObject, r => r.side = "left");
+			Add<ResizeComponent>(next.gameObject, r => r.side = "right");
 
 			var mm = Add<MenuManager>(menuManager, m =>
 			{
