@@ -226,10 +226,7 @@ public class AndroidInappsApiProxy : ApiProxy
 	public override void OnRatePopupClose(CEvent e) 
 	{
 		Debug.Log("AndroidInappsApiProxy; OnRatePopupClose; e.data = " + e.data);
-		// The pop-up answers a button index (0 rate, 1 later, 2 no); GameSettings reads a
-		// PopupRespond, and "later" hands on nothing, so the player is asked again later.
-		if((int)e.data == 1) return;
-		dispatcher.dispatch(ApiManager.ON_RATEPOPUP_CLOSED, (int)e.data == 0 ? (int)PopupRespond.RATED : (int)PopupRespond.DECLINED);
+		dispatcher.dispatch(ApiManager.ON_RATEPOPUP_CLOSED, e.data);
 	}
 
 	public override void OpenFacebookAppPage()

@@ -199,7 +199,7 @@ public class ShopTests
 	[Fact]
 	public void TheRatePopupNeedsLevelTenTheThirdSessionANewZoneAndNoAnswerYet()
 	{
-		// Android's pop-up answers its button index: 0 rate, 1 later, 2 no
+		// Android's pop-up has three buttons: rate, later (asks again), no
 		GameRun.Start(new Knobs { PrefsFile = null, Profile = Knobs.AndroidProfile });
 		GameSettings settings = GameSettings.Instance;
 		int Asked(string level)

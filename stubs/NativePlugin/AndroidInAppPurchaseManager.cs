@@ -229,6 +229,7 @@ public class AndroidRateUsPopUp : NativePopUp
 	{
 		if (button == 0)
 			Application.OpenURL(url);
-		base.Answered(button);
+		// The pop-up's result: rate 0 (RATED), no 1 (DECLINED), later 2 (ask again).
+		base.Answered(new int[] { 0, 2, 1 }[button]);
 	}
 }
