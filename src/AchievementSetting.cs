@@ -235,14 +235,15 @@ public class AchievementSettings: MonoBehaviour
 		if (trigger == null)
 			return;
 		
-		// The trigger count is cumulative. Each linked achievement's amount is overwritten with
-		// it, not added to; a trigger at 3 sets each linked achievement to 3.
+		// The trigger counts this session's firings. Each linked achievement goes on by one from
+		// its own amount, which holds the progress loaded at start (the session's count alone
+		// would put saved progress back).
 		trigger.amount += 1;
 		for(int i = 0; i < trigger.linkedAchievements.Count; i++)
 		{
 			// Linked entries are matched by their name against Achievement.id; their id field is
 			// not used.
-			SetAchievementData(trigger.linkedAchievements [i].name, trigger.amount);
+			SetAchievementData(trigger.linkedAchievements [i].name, GetCurrentAchievementAmount(trigger.linkedAchievements [i].name) + 1);
 			SaveAchievementLocal(trigger.linkedAchievements [i].name);
 		}
 	}
