@@ -8,30 +8,16 @@ using UnityEngine;
 public class ColorChangerBehaviour : MonoBehaviour {
 	public string color = "Blue";
 
-	private LevelScript level;
-	private Grid grid;
-
-	void Awake () {
-		level = GameObject.Find("Level").GetComponent<LevelScript>();
-		grid = GetComponent<Grid>();
-	}
-
 	public void UpdateColorChanger() {
 		string newTag = "Cube" + color;
-		GameObject[] goArr = level.GetGoOnTile(grid.gridX, grid.gridY);
-		for(int i = 0; i < goArr.Length; i++) {
-			GameObject go = goArr[i];
-			if(go == null || go.tag.IndexOf("Cube") != 0 || go.tag == newTag || go.tag == "CubeStone") {
-				continue;
-			}
-			CubeDefault cube = go.GetComponent<CubeDefault>();
-			if(cube == null || cube.cubeDestroyed || cube.cubeDisabled) {
-				continue;
-			}
-			// The new cube jiggles once, then idles.
-			level.CreateNewCube(grid.gridX, grid.gridY, newTag, "jiggle", go.transform.localPosition.z, false);
-			cube.DestroyCube();
-			AchievementSettings.Instance.Trigger("COLOR_CHANGE");
+		Grid grid = GetComponent<Grid>();
+		GameObject go = grid.GetCubeOnCell();
+		if(go == null || go.tag == newTag || go.tag == "CubeStone" || go.GetComponent<CubeDefault>().cubeDisabled) {
+			return;
 		}
+		// The new cube jiggles once, then idles.
+		GameObject.Find("Level").GetComponent<LevelScript>().CreateNewCube(grid.gridX, grid.gridY, newTag, "jiggle", go.transform.localPosition.z, false);
+		go.GetComponent<CubeDefault>().DestroyCube();
+		AchievementSettings.Instance.Trigger("COLOR_CHANGE");
 	}
 }

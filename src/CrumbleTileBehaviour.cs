@@ -9,19 +9,12 @@ public class CrumbleTileBehaviour : MonoBehaviour {
 	public bool crumbled;
 
 	private bool cubeWasOnTile;
-	private LevelScript level;
-	private Grid grid;
-
-	void Awake () {
-		level = GameObject.Find("Level").GetComponent<LevelScript>();
-		grid = GetComponent<Grid>();
-	}
 
 	public void UpdateTile() {
 		if(crumbled) {
 			return;
 		}
-		if(CubeOnTile()) {
+		if(GetComponent<Grid>().GetCubeOnCell() != null) {
 			cubeWasOnTile = true;
 		}
 		else if(cubeWasOnTile) {
@@ -31,18 +24,5 @@ public class CrumbleTileBehaviour : MonoBehaviour {
 			}
 			AchievementSettings.Instance.Trigger("CRUMBLE_TILE");
 		}
-	}
-
-	private bool CubeOnTile() {
-		GameObject[] goArr = level.GetGoOnTile(grid.gridX, grid.gridY);
-		for(int i = 0; i < goArr.Length; i++) {
-			if(goArr[i] != null && goArr[i].tag.IndexOf("Cube") == 0) {
-				CubeDefault cube = goArr[i].GetComponent<CubeDefault>();
-				if(cube != null && !cube.cubeDestroyed) {
-					return true;
-				}
-			}
-		}
-		return false;
 	}
 }

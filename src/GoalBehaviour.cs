@@ -5,26 +5,9 @@ using UnityEngine;
 /// its cell.
 /// </summary>
 public class GoalBehaviour : MonoBehaviour {
-	private LevelScript level;
-	private Grid grid;
-
-	void Awake () {
-		level = GameObject.Find("Level").GetComponent<LevelScript>();
-		grid = GetComponent<Grid>();
-	}
-
 	public bool IsComplete() {
+		GameObject cube = GetComponent<Grid>().GetCubeOnCell();
 		// "GoalBlue" wants "CubeBlue".
-		string cubeTag = tag.Replace("Goal", "Cube");
-		GameObject[] goArr = level.GetGoOnTile(grid.gridX, grid.gridY);
-		for(int i = 0; i < goArr.Length; i++) {
-			if(goArr[i] != null && goArr[i].tag == cubeTag) {
-				CubeDefault cube = goArr[i].GetComponent<CubeDefault>();
-				if(cube != null && !cube.cubeDestroyed) {
-					return true;
-				}
-			}
-		}
-		return false;
+		return cube != null && cube.tag == tag.Replace("Goal", "Cube");
 	}
 }

@@ -14,4 +14,18 @@ public class Grid : MonoBehaviour {
 	void Awake () {
 		startZ = transform.localPosition.z;
 	}
+
+	/// <summary>
+	/// The cube (tag "Cube...") standing on this piece's cell, or null; a destroyed cube counts as
+	/// gone.
+	/// </summary>
+	public GameObject GetCubeOnCell() {
+		GameObject[] goArr = GameObject.Find("Level").GetComponent<LevelScript>().GetGoOnTile(gridX, gridY);
+		for(int i = 0; i < goArr.Length; i++) {
+			if(goArr[i] != null && goArr[i].tag.IndexOf("Cube") == 0 && !goArr[i].GetComponent<CubeDefault>().cubeDestroyed) {
+				return goArr[i];
+			}
+		}
+		return null;
+	}
 }

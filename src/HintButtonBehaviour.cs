@@ -9,7 +9,7 @@ using Holoville.HOTween;
 public class HintButtonBehaviour : MonoBehaviour
 {
 	public GameObject hintShopMenuPrefab;
-	// optional: shows the hints left
+	// shows the hints left
 	public tk2dTextMesh amountText;
 
 	int animationAmount;
@@ -20,14 +20,12 @@ public class HintButtonBehaviour : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		tk2dUIItem button = GetComponent<tk2dUIItem>();
-		if(button != null) button.OnClick += OnHintButtonClick;
+		GetComponent<tk2dUIItem>().OnClick += OnHintButtonClick;
 		UpdateAmount();
 	}
 
 	void UpdateAmount()
 	{
-		if(amountText == null) return;
 		amountText.text = Hints.amount.ToString();
 		amountText.Commit();
 	}
@@ -38,29 +36,18 @@ public class HintButtonBehaviour : MonoBehaviour
 
 		if(Hints.amount > 0)
 		{
-			GameObject levelGo = GameObject.Find("Level");
-			if(levelGo == null) return;
-			LevelScript level = levelGo.GetComponent<LevelScript>();
-			if(level == null || level.solutionTraceScript == null) return;
-			level.solutionTraceScript.OnHintClicked();
+			GameObject.Find("Level").GetComponent<LevelScript>().solutionTraceScript.OnHintClicked();
 			UpdateAmount();
 			return;
 		}
 
-		// The shops need the store, as on the level select.
+		// The shop needs the store, as on the level select.
 		if(Application.internetReachability == NetworkReachability.NotReachable)
 		{
-			if(ApiManager.Instance != null)
-			{
-				ApiManager.Instance.ShowNativePopup(LanguageManager.Instance.getText("no_connection"), LanguageManager.Instance.getText("no_connection_content"));
-			}
+			ApiManager.Instance.ShowNativePopup(LanguageManager.Instance.getText("no_connection"), LanguageManager.Instance.getText("no_connection_content"));
 			return;
 		}
-
-		if(hintShopMenuPrefab != null)
-		{
-			GameSettings.Instance.OpenHintShop(hintShopMenuPrefab);
-		}
+		GameSettings.Instance.OpenHintShop(hintShopMenuPrefab);
 	}
 
 	/// <summary>

@@ -41,7 +41,7 @@ public class LeaderboardSettings : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Records value on the leaderboard id; only a value above the best so far is kept and reported.
+	/// Records value on the leaderboard id; only a value above the best so far is kept.
 	/// </summary>
 	public void Trigger(string _id, int value)
 	{
@@ -52,24 +52,7 @@ public class LeaderboardSettings : MonoBehaviour
 		}
 
 		bestValues[_id] = value;
-		Debug.Log("LeaderboardSettings; new best " + _id + " = " + value);
-		ReportScore(_id, value);
-	}
-
-	/// <summary>
-	/// Reports the score to the platform's leaderboard when a user is signed in.
-	/// </summary>
-	private void ReportScore(string _id, int value)
-	{
-		// In the editor nothing is reported.
-		if(Application.isEditor)
-			return;
-
-		if(!Social.localUser.authenticated)
-		{
-			Debug.Log("LeaderboardSettings; user not authenticated, " + _id + " not reported");
-			return;
-		}
-		Debug.Log("LeaderboardSettings; reported " + _id + " = " + value);
+		// Only a signed-in player's score goes to the platform's leaderboard.
+		Debug.Log("LeaderboardSettings; new best " + _id + " = " + value + (Social.localUser.authenticated ? ", reported" : ", not reported: no user signed in"));
 	}
 }

@@ -1,32 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// The in-level pause button ("PauseButton", with a tk2dUIItem). A tap pauses or resumes the game
-/// through GameSettings, which calls Pause/UnPause back here when the state really changes (also
-/// when the app loses focus), so the icon always shows the game's state: the pause icon while
-/// playing, the play icon while paused.
+/// The in-level pause button ("PauseButton", with a tk2dUIItem and the icons "PauseGraphic" and
+/// "PlayGraphic"). A tap pauses or resumes the game through GameSettings, which calls Pause/UnPause
+/// back here when the state really changes (also when the app loses focus), so the icon always
+/// shows the game's state: the pause icon while playing, the play icon while paused.
 /// </summary>
 public class PauseButtonBehaviour : MonoBehaviour {
-
-	// children "PauseGraphic" and "PlayGraphic" when not set
-	public GameObject pauseGraphic;
-	public GameObject playGraphic;
 
 	bool paused = false;
 
 	void Awake () {
-		if(pauseGraphic == null){
-			Transform t = transform.FindChild("PauseGraphic");
-			if(t != null) pauseGraphic = t.gameObject;
-		}
-		if(playGraphic == null){
-			Transform t = transform.FindChild("PlayGraphic");
-			if(t != null) playGraphic = t.gameObject;
-		}
 		UpdateIcon();
 	}
 
-	// Use this for initialization
 	void Start () {
 		GetComponent<tk2dUIItem>().OnClick += OnPauseButtonClick;
 	}
@@ -53,7 +40,7 @@ public class PauseButtonBehaviour : MonoBehaviour {
 	}
 
 	void UpdateIcon () {
-		if(pauseGraphic != null) pauseGraphic.SetActive(!paused);
-		if(playGraphic != null) playGraphic.SetActive(paused);
+		transform.FindChild("PauseGraphic").gameObject.SetActive(!paused);
+		transform.FindChild("PlayGraphic").gameObject.SetActive(paused);
 	}
 }

@@ -25,10 +25,10 @@ public class PortalBehaviour : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < 2; i++) {
-			GameObject cube = GetCubeOnPortal(portals[i]);
+			GameObject cube = portals[i].GetComponent<Grid>().GetCubeOnCell();
 			if(initialized && cube != null && cube != cubesOnPortals[i]) {
 				int other = 1 - i;
-				if(GetCubeOnPortal(portals[other]) == null) {
+				if(portals[other].GetComponent<Grid>().GetCubeOnCell() == null) {
 					WarpCube(cube, portals[other]);
 					cubesOnPortals[other] = cube;
 					cube = null;
@@ -46,19 +46,5 @@ public class PortalBehaviour : MonoBehaviour {
 		cubeGrid.gridY = portalGrid.gridY;
 		cube.transform.localPosition = level.GridPosToScreenPos(cubeGrid.gridX, cubeGrid.gridY, cube.transform.localPosition.z);
 		AchievementSettings.Instance.Trigger("PORTAL");
-	}
-
-	private GameObject GetCubeOnPortal(GameObject portal) {
-		Grid portalGrid = portal.GetComponent<Grid>();
-		GameObject[] goArr = level.GetGoOnTile(portalGrid.gridX, portalGrid.gridY);
-		for(int i = 0; i < goArr.Length; i++) {
-			if(goArr[i] != null && goArr[i].tag.IndexOf("Cube") == 0) {
-				CubeDefault cube = goArr[i].GetComponent<CubeDefault>();
-				if(cube != null && !cube.cubeDestroyed) {
-					return goArr[i];
-				}
-			}
-		}
-		return null;
 	}
 }
