@@ -41,6 +41,7 @@ namespace UnityEngine
 		static readonly ILocalUser user = new NoUser();
 		public static ILocalUser localUser => user;
 		public static void ShowAchievementsUI() => Debug.Log("Social: ShowAchievementsUI (no user signed in)");
+		public static void ReportScore(long score, string board, Action<bool> callback) => callback?.Invoke(localUser.authenticated);
 		public static void LoadAchievements(Action<IAchievement[]> callback) => callback?.Invoke(new IAchievement[0]);
 	}
 }

@@ -176,11 +176,7 @@ namespace UnityEngine
 			Console.WriteLine("OpenURL: " + url);
 			Host.OpenedUrls.Add(url);
 		}
-		public static void Quit()
-		{
-			Console.WriteLine("Application.Quit");
-			Host.QuitRequested = true;
-		}
+		public static void Quit() => Host.Quit();
 		public static AsyncOperation LoadLevelAsync(string levelName) => Host.QueueLoad(levelName, false);
 		public static void LoadLevel(string levelName) => Host.QueueLoad(levelName, true);
 		// A licence check: the stand-in has no Pro licence, always.
