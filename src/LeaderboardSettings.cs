@@ -3,8 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Keeps the player's best value per leaderboard ("STARS": the total stars) and reports a new best.
-/// Like AchievementSettings the first instance is the singleton; when no scene holds one, the first
-/// use creates it.
+/// Like AchievementSettings the first instance, placed in the MainMenu scene, is the singleton.
 /// </summary>
 public class LeaderboardSettings : MonoBehaviour
 {
@@ -12,21 +11,7 @@ public class LeaderboardSettings : MonoBehaviour
 
 	private static LeaderboardSettings m_Singleton;
 
-	public static LeaderboardSettings Instance
-	{
-		get
-		{
-			if(m_Singleton == null)
-			{
-				GameObject go = new GameObject();
-				go.name = "LeaderboardSettings";
-				// AddComponent wakes it at once, and Awake makes it the singleton.
-				go.AddComponent<LeaderboardSettings>();
-				DontDestroyOnLoad(go);
-			}
-			return m_Singleton;
-		}
-	}
+	public static LeaderboardSettings Instance { get { return m_Singleton; } }
 
 	protected void Awake()
 	{
@@ -53,6 +38,10 @@ public class LeaderboardSettings : MonoBehaviour
 
 		bestValues[_id] = value;
 		// Only a signed-in player's score goes to the platform's leaderboard.
-		Debug.Log("LeaderboardSettings; new best " + _id + " = " + value + (Social.localUser.authenticated ? ", reported" : ", not reported: no user signed in"));
+		string message = "LeaderboardSettings; Trigger; new best " + _id + " = " + value;
+		if(Social.localUser.authenticated)
+			Social.ReportScore(value, _id, success => Debug.Log(message + (success ? ", reported" : ", not reported")));
+		else
+			Debug.Log(message + ", not reported: no user signed in");
 	}
 }

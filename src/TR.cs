@@ -26,7 +26,6 @@ public class TR : ILanguage
 		// table needs the same key set, or its lookups fall through to the warning.
 		ids = new System.Collections.Generic.Dictionary<string, string>
 		{
-			{ "game_title", "Lost Oddies" },
 			{ "settings", "Ayarlar" },
 			{ "language", "Dil" },
 			{ "screen_mode", "Ekran modu" },
@@ -99,7 +98,6 @@ public class TR : ILanguage
 			{ "no_connection_content2", "Veriler yüklenemedi.\nKullanılabilir internet bağlantısı yok." },
 
 			{ "like_game_title", "" },
-			{ "like_game_content", "Lost Oddies oynamayı seviyor musun?" },
 			{ "rate_title", "Bize destek ol!" },
 			{ "rate_content", "Güzel bir yorum bırak, ekstra bir İpucu kazan." },
 			{ "fb_like_title", "Ücretsiz ipucu kazan!" },
@@ -307,9 +305,6 @@ public class TR : ILanguage
 			{ "keypack5_descr", "Bölüm paketlerinin kilidini şimdi ve gelecek güncellemelerde aç!" },
 
 			// Push notification messages.
-			{ "push1", "Lost Oddies'in eve dönmesine yardım etmen için ücretsiz bir ipucu kazandın!" },
-			{ "push2", "Lost Oddies yalnızlık çekmeye başladı... Eve dönmelerine yardım et!" },
-			{ "push3", "Evden uzakta mısın?! Artık Lost Oddies'in neler hissettiğini biliyorsun!" },
 			{ "push4", "Yeni bir güncelleme çıktı! Hemen indir!" },
 			{ "push5", "Yeni bölümler geldi, güncellemeyi indir!" },
 

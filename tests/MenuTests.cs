@@ -224,7 +224,7 @@ public class MenuTests
 	public void AchievementsScreenPagesEightCardsDoneOnesBright()
 	{
 		string prefix = MenuScenes.AchievementPrefix;
-		var knobs = Saved("achievements", "Achievements", prefix + "bridge=1");
+		var knobs = Saved("achievements", "Achievements", prefix + "bridge=20");
 		knobs.Profile = Knobs.AndroidProfile;
 		GameRun.Start(knobs);
 		GameRun.Do("tap AchievementsButton", "run 2");
@@ -322,7 +322,8 @@ public class MenuTests
 		Assert.False(Audio.mute || SoundManager.IsMuted);
 		Assert.True(Active("AudioOnButtonGraphic") && !Active("AudioOffButtonGraphic"));
 
-		GameRun.Do("tap QuitButton");
+		// The quit handlers run: GameSettings tracks the end of the app.
+		Assert.Contains("AppWillTerminate", Output("tap QuitButton"));
 		Assert.True(Host.QuitRequested);
 
 		// A system language without a table falls back to English.

@@ -280,7 +280,7 @@ public class PlayTests
 			Assert.Equal(1, Ach(id).currentAmount);
 			Assert.Equal("1", PlayerPrefs.GetString(MenuScenes.AchievementPrefix + id));
 		}
-		Assert.Equal(4, Count(first, "ACHIEVEMENT EARNED"));
+		Assert.Equal(1, Count(first, "ACHIEVEMENT EARNED"));
 		Assert.Contains("Text Title: Portal Pusher", first);
 		GameRun.Do("run 4");
 		Assert.Contains(MenuScenes.AchievementPrefix + "mover1=2|", PlayerPrefs.GetString("Achievements"));
@@ -288,9 +288,12 @@ public class PlayTests
 		// The next start goes on from the saved progress, without the notices.
 		GameRun.Start(new Knobs { PrefsFile = file });
 		GameRun.Do("load Level_1_14", "run 1");
+		// orangepush is earned at its target, 20 pushes.
+		AchievementSettings.Instance.SetAchievementData(MenuScenes.AchievementPrefix + "orangepush", 19);
 		string again = Out("solve", "run 0.1");
 		File.Delete(file);
-		Assert.Equal(0, Count(again, "ACHIEVEMENT EARNED"));
+		Assert.Equal(1, Count(again, "ACHIEVEMENT EARNED"));
+		Assert.Contains("ACHIEVEMENT EARNED! " + MenuScenes.AchievementPrefix + "orangepush", again);
 		Assert.Equal(2, Ach("portalpush").currentAmount);
 		Assert.Equal(4, Ach("mover1").currentAmount);
 		Assert.Equal("4", PlayerPrefs.GetString(MenuScenes.AchievementPrefix + "mover1"));

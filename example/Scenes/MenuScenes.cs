@@ -52,12 +52,12 @@ namespace Example
 		{
 			("perfectpack1", "STARS_1", 72), ("perfectpack2", "STARS_2", 72),
 			("perfectpack3", "STARS_3", 72), ("perfectpack4", "STARS_4", 72),
-			("mover1", "MOVE", 50), ("mover2", "MOVE", 250), ("mover3", "MOVE", 1000),
-			("whitecube", null, 1), ("bumpplant", null, 10),
-			("orangepush", "PUSH", 1), ("portalpush", "PORTAL_PUSH", 1), ("improve1", "IMPROVE", 1),
-			("hint", "HINT", 1), ("stone", "STONE", 1), ("disco", "COLOR_CHANGE", 1),
-			("crowd", "CROWD", 1), ("helper", "HELPER", 1), ("bellybump", "COLLISION", 10),
-			("bridge", "BRIDGE", 1), ("portal", "PORTAL", 1), ("switch", "SWITCH", 1),
+			("mover1", "MOVE", 100), ("mover2", "MOVE", 250), ("mover3", "MOVE", 500),
+			("whitecube", null, 20), ("bumpplant", null, 100),
+			("orangepush", "PUSH", 20), ("portalpush", "PORTAL_PUSH", 1), ("improve1", "IMPROVE", 10),
+			("hint", "HINT", 1), ("stone", "STONE", 1), ("disco", "COLOR_CHANGE", 50),
+			("crowd", "CROWD", 1), ("helper", "HELPER", 250), ("bellybump", "COLLISION", 50),
+			("bridge", "BRIDGE", 20), ("portal", "PORTAL", 50), ("switch", "SWITCH", 50),
 			("crumbletile", "CRUMBLE_TILE", 1), ("crumblewall", "CRUMBLE_WALL", 1),
 		};
 
