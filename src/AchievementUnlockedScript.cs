@@ -8,24 +8,15 @@ using Holoville.HOTween;
 /// </summary>
 public class AchievementUnlockedScript : MonoBehaviour {
 
-	// the title; the first text mesh among the children when not set
 	public tk2dTextMesh titleText;
 	public float showTime = 3f;
 	// how far the banner slides down into view
 	public float slideDistance = 200f;
 
-	[HideInInspector]
-	public string achievementId = string.Empty;
-
 	public void ShowAchievement(string id){
-		achievementId = id;
-
-		if(titleText == null) titleText = GetComponentInChildren<tk2dTextMesh>();
-		if(titleText != null){
-			string[] splitString = id.Split('.');
-			titleText.text = LanguageManager.Instance.getText(splitString[splitString.Length-1]);
-			titleText.Commit();
-		}
+		string[] splitString = id.Split('.');
+		titleText.text = LanguageManager.Instance.getText(splitString[splitString.Length-1]);
+		titleText.Commit();
 
 		Vector3 shownPosition = new Vector3(transform.position.x, transform.position.y - slideDistance, transform.position.z);
 		HOTween.To(transform, 0.4f, new TweenParms().Prop("position", shownPosition).Ease(EaseType.EaseOutBounce));

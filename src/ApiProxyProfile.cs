@@ -8,8 +8,4 @@ using System;
 public class ApiProxyProfile
 {
 	public string Name = string.Empty;
-
-	public ApiProxyProfile()
-	{
-	}
 }

@@ -19,7 +19,7 @@ public class DoorBehaviour : MonoBehaviour {
 				switchBehaviour = switches[0].GetComponent<SwitchBehaviour>();
 			}
 			else {
-				Debug.LogWarning("DoorBehaviour: " + name + " has no switch");
+				Debug.LogWarning("DoorBehaviour; Awake; " + name + " has no switch");
 			}
 		}
 		ShowOpen();

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// board size starts a new, empty board.
 /// </summary>
 public class GridKeeper {
-	private static GridKeeper m_Instance;
+	private static GridKeeper m_Singleton;
 
 	private float maxGridX;
 	private float maxGridY;
@@ -14,10 +14,10 @@ public class GridKeeper {
 
 	public static GridKeeper Instance {
 		get {
-			if(m_Instance == null) {
-				m_Instance = new GridKeeper();
+			if(m_Singleton == null) {
+				m_Singleton = new GridKeeper();
 			}
-			return m_Instance;
+			return m_Singleton;
 		}
 	}
 
@@ -32,7 +32,7 @@ public class GridKeeper {
 
 	public void AddGameObjectOnGrid(float gridX, float gridY, GameObject go) {
 		if(gridX < 0 || gridY < 0 || gridX > maxGridX || gridY > maxGridY) {
-			Debug.LogWarning("GridKeeper: " + go.name + " at " + gridX + "," + gridY + " is off the board");
+			Debug.LogWarning("GridKeeper; AddGameObjectOnGrid; " + go.name + " at " + gridX + "," + gridY + " is off the board");
 			return;
 		}
 		int x = (int)gridX;

@@ -7,16 +7,16 @@ using System.Collections.Generic;
 /// also unlocks the cubes again.
 /// </summary>
 public class MoveManager {
-	private static MoveManager m_Instance;
+	private static MoveManager m_Singleton;
 
 	private Dictionary<float, int> pendingMoves = new Dictionary<float, int>();
 
 	public static MoveManager Instance {
 		get {
-			if(m_Instance == null) {
-				m_Instance = new MoveManager();
+			if(m_Singleton == null) {
+				m_Singleton = new MoveManager();
 			}
-			return m_Instance;
+			return m_Singleton;
 		}
 	}
 
@@ -42,13 +42,6 @@ public class MoveManager {
 		}
 		pendingMoves.Remove(moveId);
 
-		GameObject levelGo = GameObject.Find("Level");
-		if(levelGo == null) {
-			return;
-		}
-		LevelScript level = levelGo.GetComponent<LevelScript>();
-		if(level != null) {
-			level.UpdateAfterMove();
-		}
+		GameObject.Find("Level").GetComponent<LevelScript>().UpdateAfterMove();
 	}
 }

@@ -8,18 +8,10 @@ using UnityEngine;
 public class PageArrowBehaviour : MonoBehaviour {
 
 	public int direction = -1;
-	// found among the parents when not set
 	public LevelSelectBehaviour levelSelect;
 
 	// Use this for initialization
 	void Start () {
-		if(levelSelect == null){
-			Transform t = transform.parent;
-			while(t != null && levelSelect == null){
-				levelSelect = t.GetComponent<LevelSelectBehaviour>();
-				t = t.parent;
-			}
-		}
 		GetComponent<tk2dUIItem>().OnClick += OnArrowClick;
 
 		// The level select only reports real page changes, so the first page is checked here, a
@@ -28,12 +20,12 @@ public class PageArrowBehaviour : MonoBehaviour {
 	}
 
 	void OnArrowClick () {
-		if(levelSelect == null || !levelSelect.menuActive) return;
+		if(!levelSelect.menuActive) return;
 		levelSelect.UpdateSelectedZone(direction);
 	}
 
 	public void UpdateAfterPageSwitch () {
-		if(levelSelect == null || levelSelect.screens == 0) return;
+		if(levelSelect.screens == 0) return;
 
 		bool visible = true;
 		// Page ids run from 0 (first page) down to -(screens-1) (last page).

@@ -21,9 +21,6 @@ public class PortalBehaviour : MonoBehaviour {
 	/// The first update, at level start, only notes which cubes already stand on the portals.
 	/// </summary>
 	public void UpdatePortals() {
-		if(portals.Length != 2) {
-			return;
-		}
 		for(int i = 0; i < 2; i++) {
 			GameObject cube = portals[i].GetComponent<Grid>().GetCubeOnCell();
 			if(initialized && cube != null && cube != cubesOnPortals[i]) {

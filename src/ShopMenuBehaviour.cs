@@ -21,7 +21,6 @@ public abstract class ShopMenuBehaviour : MonoBehaviour {
 		string[] productIds = GetProductIds();
 		for(int i = 0; i < productIds.Length; i++){
 			Transform product = transform.FindChild("Product" + (i+1));
-			if(product == null) continue;
 			SetText(product, "Price", ApiManager.Instance.GetLocalizedPrice(productIds[i]));
 			SetText(product, "Amount", ((int)ProductManager.GetProductValue(productIds[i])).ToString());
 			string productId = productIds[i];
@@ -32,9 +31,7 @@ public abstract class ShopMenuBehaviour : MonoBehaviour {
 	}
 
 	void SetText(Transform parent, string childName, string text){
-		Transform child = parent.FindChild(childName);
-		if(child == null) return;
-		tk2dTextMesh textMesh = child.GetComponent<tk2dTextMesh>();
+		tk2dTextMesh textMesh = parent.FindChild(childName).GetComponent<tk2dTextMesh>();
 		textMesh.text = text;
 		textMesh.Commit();
 	}
@@ -69,9 +66,7 @@ public abstract class ShopMenuBehaviour : MonoBehaviour {
 
 	// called by GameSettings after the pack is credited
 	public void BoughtItem(){
-		Transform left = transform.FindChild(LeftTextName());
-		if(left == null) return;
-		tk2dTextMesh leftText = left.GetComponent<tk2dTextMesh>();
+		tk2dTextMesh leftText = transform.FindChild(LeftTextName()).GetComponent<tk2dTextMesh>();
 		leftText.text = LeftText();
 		leftText.Commit();
 	}

@@ -19,30 +19,14 @@ public class TutorialObject : MonoBehaviour {
 	private LevelScript level;
 
 	void Awake () {
-		Transform popupTr = transform.FindChild("Popup");
-		if(popupTr != null) {
-			popup = popupTr.gameObject;
-			tk2dUIItem popupButton = popup.GetComponent<tk2dUIItem>();
-			if(popupButton != null) {
-				popupButton.OnClick += OnPopupClick;
-			}
-			popup.SetActive(false);
-		}
-		Transform handTr = transform.FindChild("Hand");
-		if(handTr != null) {
-			hand = handTr.gameObject;
-			hand.SetActive(false);
-		}
+		popup = transform.FindChild("Popup").gameObject;
+		popup.GetComponent<tk2dUIItem>().OnClick += OnPopupClick;
+		popup.SetActive(false);
+		hand = transform.FindChild("Hand").gameObject;
+		hand.SetActive(false);
 	}
 
-	/// <summary>
-	/// Without a popup the caller is told at once that the popup is done.
-	/// </summary>
 	public void ShowPopup(TutorialBehaviour caller) {
-		if(popup == null) {
-			caller.OnPopupFinished();
-			return;
-		}
 		popupCaller = caller;
 		popup.SetActive(true);
 	}
@@ -60,15 +44,10 @@ public class TutorialObject : MonoBehaviour {
 	/// </summary>
 	public void ClosePopup() {
 		popupCaller = null;
-		if(popup != null) {
-			popup.SetActive(false);
-		}
+		popup.SetActive(false);
 	}
 
 	public void ShowTutorial(LogMoveComponent step) {
-		if(hand == null) {
-			return;
-		}
 		if(level == null) {
 			level = GameObject.Find("Level").GetComponent<LevelScript>();
 		}
@@ -97,16 +76,12 @@ public class TutorialObject : MonoBehaviour {
 	}
 
 	void HideHand() {
-		if(hand != null) {
-			hand.SetActive(false);
-		}
+		hand.SetActive(false);
 	}
 
 	public void StopTutorial() {
 		ClosePopup();
-		if(hand != null) {
-			HOTween.Kill(hand.transform);
-			hand.SetActive(false);
-		}
+		HOTween.Kill(hand.transform);
+		hand.SetActive(false);
 	}
 }

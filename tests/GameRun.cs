@@ -2,6 +2,7 @@
 // engine, with the game's static state back at its first values, and feeds it the start's commands.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Example;
@@ -44,5 +45,16 @@ public static class GameRun
 	{
 		foreach (string c in commands) Commands.Execute(c);
 		Assert.Empty(Host.Exceptions);
+	}
+
+	// Runs commands as Do does and answers what the game printed meanwhile.
+	public static string Output(params string[] commands)
+	{
+		var old = Console.Out;
+		var w = new StringWriter();
+		Console.SetOut(w);
+		try { Do(commands); }
+		finally { Console.SetOut(old); }
+		return w.ToString();
 	}
 }

@@ -10,17 +10,7 @@ using Xunit;
 
 public class PlayTests
 {
-	// Runs commands as GameRun.Do does and answers what they printed.
-	static string Out(params string[] commands)
-	{
-		var old = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { GameRun.Do(commands); } finally { Console.SetOut(old); }
-		return w.ToString();
-	}
-
-	static string Board() => Out("board");
+	static string Board() => GameRun.Output("board");
 
 	// A board of our own, built by the example's level builder, loaded as a level button loads one.
 	static void Load(string name, params string[] rows)
@@ -82,7 +72,7 @@ public class PlayTests
 		Assert.Contains("y0 | .  .o Ob B ", Board());
 		Assert.Equal(1, Ach("orangepush").currentAmount);
 		// Both cubes home at once: the finish runs once.
-		Assert.Equal(1, Count(Out("swipe 1,0 right", "run 0.5"), "All_blocks_at_end"));
+		Assert.Equal(1, Count(GameRun.Output("swipe 1,0 right", "run 0.5"), "All_blocks_at_end"));
 
 		GameRun.Do("load Level_1_5", "run 1", "swipe 2,0 left", "run 0.5");
 		Assert.Contains("y0 | P  .p .  .  .  .p P ", Board());
@@ -142,7 +132,7 @@ public class PlayTests
 		GameRun.Start();
 		// Five moves against a solution of three: two stars.
 		GameRun.Do("load Level_1_1", "run 1", "swipe 0,0 right", "run 0.5", "swipe 1,0 left", "run 0.5");
-		string finish = Out("solve", "run 1");
+		string finish = GameRun.Output("solve", "run 1");
 		Assert.Equal(1, Count(finish, "All_blocks_at_end"));
 		Assert.Equal("goal_complete", Anim(CubeAt(3, 0)));
 		Assert.True(CubeAt(3, 0).cubeDisabled);
@@ -163,13 +153,13 @@ public class PlayTests
 		// Retry, trace the solution (key S): three stars, the traced moves printed.
 		GameRun.Do("tap RetryButton", "run 1");
 		Assert.Equal("Level_1_1", Application.loadedLevelName);
-		string traced = Out("key S", "solve", "run 4");
+		string traced = GameRun.Output("key S", "solve", "run 4");
 		Assert.Contains("SPOILER ALERT Level_1_1", traced);
 		Assert.Contains("right*0*0*True|right*1*0*True|right*2*0*True", traced);
 		Assert.Equal(3, GameSettings.Instance.GetLevelStars("Level_1_1"));
 		Assert.Equal("Level_1_1=3", PlayerPrefs.GetString("LevelStars"));
 
-		string levels = Out("tap LevelSelectButton", "run 2", "levels");
+		string levels = GameRun.Output("tap LevelSelectButton", "run 2", "levels");
 		Assert.Contains("zone_1: Level_1_1 ***, Level_1_2 open, Level_1_3..Level_1_24 locked", levels);
 	}
 
@@ -274,7 +264,7 @@ public class PlayTests
 		File.Delete(file);
 		GameRun.Start(new Knobs { PrefsFile = file });
 		GameRun.Do("load Level_1_14", "run 1");
-		string first = Out("solve", "run 0.1");
+		string first = GameRun.Output("solve", "run 0.1");
 		foreach (string id in new[] { "orangepush", "portalpush", "portal", "helper" })
 		{
 			Assert.Equal(1, Ach(id).currentAmount);
@@ -287,10 +277,12 @@ public class PlayTests
 
 		// The next start goes on from the saved progress, without the notices.
 		GameRun.Start(new Knobs { PrefsFile = file });
+		Assert.Equal(3, GameSettings.Instance.GetLevelStars("Level_1_14"));
+		Assert.Equal(2f, Mixpanel.SuperProperties["session"]);
 		GameRun.Do("load Level_1_14", "run 1");
 		// orangepush is earned at its target, 20 pushes.
 		AchievementSettings.Instance.SetAchievementData(MenuScenes.AchievementPrefix + "orangepush", 19);
-		string again = Out("solve", "run 0.1");
+		string again = GameRun.Output("solve", "run 0.1");
 		File.Delete(file);
 		Assert.Equal(1, Count(again, "ACHIEVEMENT EARNED"));
 		Assert.Contains("ACHIEVEMENT EARNED! " + MenuScenes.AchievementPrefix + "orangepush", again);

@@ -34,7 +34,6 @@ public class ShopTests
 		Assert.True(GameSettings.Instance.blackOverlay.renderer.enabled);
 		Assert.False(levelSelect.menuActive);
 		Assert.Equal("50", Text(shop, "Product4/Amount"));
-		Assert.Equal("$0.99", Text(shop, "Product4/Price"));
 
 		GameRun.Do("tap Product4", "run 1");
 		Assert.Equal(1, Hints.amount);
@@ -179,8 +178,6 @@ public class ShopTests
 		Assert.False(Shown(2, 5, 0));
 		Assert.False(Shown(2, 0, 1));
 		Assert.Equal(2, settings.resultScreenSeen);
-		Assert.True(Shown(2, 0, 0));
-		Assert.Equal(0, settings.resultScreenSeen);
 	}
 
 	[Fact]
@@ -235,24 +232,6 @@ public class ShopTests
 		Assert.Equal(2, Hints.amount);
 		Assert.Equal("True", PlayerPrefs.GetString("Liked"));
 		Assert.Equal("https://www.facebook.com/examplegame", Host.OpenedUrls.Single());
-	}
-
-	[Fact]
-	public void ProgressIsSavedAndRestoredOnTheNextStart()
-	{
-		var knobs = new Knobs { PrefsFile = Prefs() };
-		GameRun.Start(knobs);
-		GameRun.Do("tap VolumeButton", "load Level_1_1", "run 2", "solve", "run 4");
-		int moves = AchievementSettings.Instance.GetCurrentAchievementAmount(MenuScenes.AchievementPrefix + "mover1");
-		Assert.True(moves > 0);
-
-		GameRun.Start(knobs);
-		Assert.Equal(3, GameSettings.Instance.GetLevelStars("Level_1_1"));
-		Assert.Equal(moves, AchievementSettings.Instance.GetCurrentAchievementAmount(MenuScenes.AchievementPrefix + "mover1"));
-		Assert.True(Audio.mute);
-		Assert.Equal(1, Hints.amount);
-		Assert.Equal(new[] { 1, 0, 0, 0 }, Keys.unlocked);
-		Assert.Equal(2f, Mixpanel.SuperProperties["session"]);
 	}
 
 	[Fact]

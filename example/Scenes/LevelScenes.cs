@@ -176,8 +176,8 @@ namespace Example
 				{
 					var p = Prefab("AchievementUnlocked");
 					Add<tk2dSprite>(p);
-					Text("Title", p, 0, 0, -1);
-					Add<AchievementUnlockedScript>(p);
+					var title = Text("Title", p, 0, 0, -1);
+					Add<AchievementUnlockedScript>(p, a => a.titleText = title);
 					return p;
 				});
 				l.solutionTracePrefab = Cached("SolutionTrace", SolutionTracePrefab);
