@@ -13,8 +13,8 @@ namespace Example
 @"usage: dotnet run --project example [-- options] [< commands.txt]
 options:
   --screen <W>x<H>     screen size in pixels (default 1920x1080; 1024x768 is an iPad)
-  --language <name>    system language, a Unity SystemLanguage name: English (default), Dutch,
-                       Turkish, German, Spanish, Italian, Portuguese (others fall back to English)
+  --language <name>    system language: English (default), Dutch, Turkish, German, Spanish,
+                       Italian, Portuguese, or French (no table: it falls back to English)
   --online, --offline  network reachability (default online)
   --profile <name>     ApiManager's profile: ios_live (default) or android_live
   --prefs <file>       the PlayerPrefs file (default player.prefs in the working folder)

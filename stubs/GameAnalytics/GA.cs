@@ -21,7 +21,6 @@ public static class GA
 	public static void Reset()
 	{
 		API.Submit.GameKey = null;
-		API.Submit.SecretKey = null;
 		SettingsGA.Build = null;
 		SettingsGA.DebugMode = false;
 		GA_Queue.Items.Clear();

@@ -42,11 +42,9 @@ public class GA_Submit
 	}
 
 	public string GameKey;
-	public string SecretKey;
 
 	public void SetupKeys(string gameKey, string secretKey)
 	{
 		GameKey = gameKey;
-		SecretKey = secretKey;
 	}
 }

@@ -7,7 +7,6 @@ namespace Holoville.HOTween
 	public enum EaseType
 	{
 		Linear,
-		EaseOutQuad,
 		EaseInBack,
 		EaseOutBounce,
 		EaseOutElastic
@@ -19,8 +18,6 @@ namespace Holoville.HOTween
 		{
 			switch (type)
 			{
-				case EaseType.EaseOutQuad:
-					return t * (2 - t);
 				case EaseType.EaseInBack:
 				{
 					const float s = 1.70158f;

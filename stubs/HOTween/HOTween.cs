@@ -8,8 +8,6 @@ namespace Holoville.HOTween
 {
 	public static class HOTween
 	{
-		public static EaseType defEaseType = EaseType.EaseOutQuad;
-
 		static readonly List<Tweener> tweens = new List<Tweener>();
 
 		static HOTween()
@@ -60,14 +58,6 @@ namespace Holoville.HOTween
 				}
 			}
 			return n;
-		}
-
-		public static bool IsTweening(object target)
-		{
-			foreach (Tweener t in tweens)
-				if (ReferenceEquals(t.target, target))
-					return true;
-			return false;
 		}
 
 		static void Update(float deltaTime)

@@ -3,18 +3,11 @@ namespace Holoville.HOTween
 {
 	public class TweenEvent
 	{
-		readonly Tweener _tween;
 		readonly object[] _parms;
 
-		public TweenEvent(Tweener tween, object[] parms)
+		public TweenEvent(object[] parms)
 		{
-			_tween = tween;
 			_parms = parms;
-		}
-
-		public Tweener tween
-		{
-			get { return _tween; }
 		}
 
 		public object[] parms

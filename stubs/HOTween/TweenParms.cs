@@ -6,7 +6,8 @@ namespace Holoville.HOTween
 	public class TweenParms
 	{
 		internal readonly List<KeyValuePair<string, object>> props = new List<KeyValuePair<string, object>>();
-		internal EaseType easeType = HOTween.defEaseType;
+		// A tween the game gives no ease runs at an even pace.
+		internal EaseType easeType = EaseType.Linear;
 		internal float delay;
 		internal TweenDelegate.TweenCallback onComplete;
 		internal TweenDelegate.TweenCallbackWParms onCompleteWParms;

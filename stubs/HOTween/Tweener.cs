@@ -23,11 +23,6 @@ namespace Holoville.HOTween
 			this.parms = parms;
 		}
 
-		public bool isComplete
-		{
-			get { return killed; }
-		}
-
 		internal bool TargetGone()
 		{
 			UnityEngine.Object o = target as UnityEngine.Object;
@@ -68,13 +63,12 @@ namespace Holoville.HOTween
 			if (parms.onComplete != null)
 				parms.onComplete();
 			if (parms.onCompleteWParms != null)
-				parms.onCompleteWParms(new TweenEvent(this, parms.onCompleteParms));
+				parms.onCompleteWParms(new TweenEvent(parms.onCompleteParms));
 		}
 
 		// One property of the target on its way from its start value to its end value.
 		class Channel
 		{
-			object target;
 			Func<object> get;
 			Action<object> set;
 			object from;
@@ -83,7 +77,6 @@ namespace Holoville.HOTween
 			public static Channel Find(object target, string name, object endVal)
 			{
 				Channel c = new Channel();
-				c.target = target;
 				Type memberType = null;
 				for (Type type = target.GetType(); type != null && memberType == null; type = type.BaseType)
 				{

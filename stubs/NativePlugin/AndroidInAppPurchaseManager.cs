@@ -1,9 +1,8 @@
 // Stand-in for the native plug-in's Google Play store (AndroidInAppPurchaseManager,
-// AndroidInventory, BillingResult, BillingResponses). It is not the plug-in: the store knows the
-// added SKUs with a placeholder title and price (a test may set them with SetProduct), and it
-// answers unpaid: every purchase ends in "on_product_purchased" with a failed BillingResult, unless
-// a test called SetNextPurchaseSucceeds, which makes the next one succeed. Answers come on the next
-// frame.
+// AndroidInventory, BillingResult, BillingResponses). It is not the plug-in: the store describes
+// each added SKU with a placeholder price, and it answers unpaid: every purchase ends in
+// "on_product_purchased" with a failed BillingResult, unless a test called SetNextPurchaseSucceeds,
+// which makes the next one succeed. Answers come on the next frame.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,12 +12,8 @@ public static class BillingResponses
 {
 	public const int OK = 0;
 	public const int USER_CANCELED = 1;
-	public const int BILLING_UNAVAILABLE = 3;
-	public const int ITEM_UNAVAILABLE = 4;
-	public const int DEVELOPER_ERROR = 5;
-	public const int ERROR = 6;
-	public const int ITEM_ALREADY_OWNED = 7;
-	public const int ITEM_NOT_OWNED = 8;
+	public const int ITEM_ALREADY_OWNED = 2;
+	public const int ITEM_NOT_OWNED = 3;
 }
 
 public class BillingResult
@@ -39,19 +34,9 @@ public class BillingResult
 		get { return _response; }
 	}
 
-	public string message
-	{
-		get { return _message; }
-	}
-
 	public bool isSuccess
 	{
 		get { return _response == BillingResponses.OK; }
-	}
-
-	public bool isFailure
-	{
-		get { return !isSuccess; }
 	}
 
 	// A GooglePurchaseTemplate (SKU, orderId), or null.
@@ -98,18 +83,12 @@ public class AndroidInventory
 
 public class AndroidInAppPurchaseManager : EventDispatcher
 {
-	// What the store would tell about a product: title and local price ("$0.99"), by SKU.
-	static readonly Dictionary<string, KeyValuePair<string, string>> catalogue = new Dictionary<string, KeyValuePair<string, string>>();
 	static bool nextPurchaseSucceeds;
 	static int orders;
 
 	static AndroidInAppPurchaseManager()
 	{
-		Host.Resetting += () =>
-		{
-			catalogue.Clear();
-			nextPurchaseSucceeds = false;
-		};
+		Host.Resetting += () => nextPurchaseSucceeds = false;
 	}
 
 	readonly List<string> skus = new List<string>();
@@ -118,11 +97,6 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 	public AndroidInventory inventory
 	{
 		get { return _inventory; }
-	}
-
-	public static void SetProduct(string SKU, string title, string price)
-	{
-		catalogue[SKU] = new KeyValuePair<string, string>(title, price);
 	}
 
 	// The next purchase, and only it, is paid.
@@ -139,7 +113,7 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 
 	public void loadStore(string base64EncodedPublicKey)
 	{
-		NativeQueue.Later(() => dispatch("on_billing_setup_finished", new BillingResult(BillingResponses.OK, "Setup successful.")));
+		NativeQueue.Later(() => dispatch("on_billing_setup_finished", new BillingResult(BillingResponses.OK, "store ready")));
 	}
 
 	public void retrieveProducDetails()
@@ -147,8 +121,8 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 		NativeQueue.Later(() =>
 		{
 			foreach (string sku in skus)
-				_inventory.Describe(sku, ProductTemplate(sku));
-			dispatch("on_retrieve_produc_finished", new BillingResult(BillingResponses.OK, "Inventory refresh successful."));
+				_inventory.Describe(sku, new GoogleProductTemplate { price = "$0.99" });
+			dispatch("on_retrieve_produc_finished", new BillingResult(BillingResponses.OK, "products described"));
 		});
 	}
 
@@ -163,7 +137,7 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 				_inventory.SetOwned(SKU, true);
 				string order = "order-" + (++orders).ToString(CultureInfo.InvariantCulture);
 				Debug.Log("Store: " + SKU + " bought");
-				result = new BillingResult(BillingResponses.OK, "Success", PurchaseTemplate(SKU, order));
+				result = new BillingResult(BillingResponses.OK, "paid", PurchaseTemplate(SKU, order));
 			}
 			else
 			{
@@ -182,20 +156,12 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 			if (_inventory.IsProductPurchased(SKU))
 			{
 				_inventory.SetOwned(SKU, false);
-				result = new BillingResult(BillingResponses.OK, "Successful consume", PurchaseTemplate(SKU, null));
+				result = new BillingResult(BillingResponses.OK, "consumed", PurchaseTemplate(SKU, null));
 			}
 			else
-				result = new BillingResult(BillingResponses.ITEM_NOT_OWNED, "Item not owned");
+				result = new BillingResult(BillingResponses.ITEM_NOT_OWNED, "not owned");
 			dispatch("on_product_consumed", result);
 		});
-	}
-
-	static GoogleProductTemplate ProductTemplate(string SKU)
-	{
-		KeyValuePair<string, string> known;
-		if (!catalogue.TryGetValue(SKU, out known))
-			known = new KeyValuePair<string, string>(SKU.Substring(SKU.LastIndexOf('.') + 1), "$0.99");
-		return new GoogleProductTemplate { SKU = SKU, title = known.Key, price = known.Value, description = "" };
 	}
 
 	static GooglePurchaseTemplate PurchaseTemplate(string SKU, string orderId)

@@ -10,20 +10,13 @@ public delegate void DataEventHandlerFunction(CEvent e);
 
 public class CEvent
 {
-	readonly string _name;
 	readonly object _data;
 	readonly EventDispatcher _dispatcher;
 
-	public CEvent(string name, object data, EventDispatcher dispatcher)
+	public CEvent(object data, EventDispatcher dispatcher)
 	{
-		_name = name;
 		_data = data;
 		_dispatcher = dispatcher;
-	}
-
-	public string name
-	{
-		get { return _name; }
 	}
 
 	public object data
@@ -53,11 +46,6 @@ public class EventDispatcher : MonoBehaviour
 		Add(eventName, handler);
 	}
 
-	public void removeEventListener(string eventName, EventHandlerFunction handler)
-	{
-		Remove(eventName, handler);
-	}
-
 	public void removeEventListener(string eventName, DataEventHandlerFunction handler)
 	{
 		Remove(eventName, handler);
@@ -74,7 +62,7 @@ public class EventDispatcher : MonoBehaviour
 		List<Delegate> list;
 		if (listeners == null || !listeners.TryGetValue(eventName, out list) || list.Count == 0)
 			return;
-		CEvent e = new CEvent(eventName, data, this);
+		CEvent e = new CEvent(data, this);
 		foreach (Delegate d in list.ToArray())
 		{
 			EventHandlerFunction plain = d as EventHandlerFunction;

@@ -6,8 +6,5 @@ using UnityEngine;
 /// </summary>
 public class GoogleProductTemplate
 {
-	public string SKU;
 	public string price;
-	public string title;
-	public string description;
 }

@@ -7,9 +7,5 @@ using UnityEngine;
 public class GooglePurchaseTemplate
 {
 	public string orderId;
-	public string packageName;
 	public string SKU;
-	
-	//not used in this script, but it is here as an extra
-	public string developerPayload;
 }

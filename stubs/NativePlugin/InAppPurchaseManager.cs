@@ -11,7 +11,6 @@ public class IOSProductTemplate
 {
 	public string id;
 	public string title;
-	public string description;
 	public string price;
 	public string localizedPrice;
 }
@@ -26,8 +25,6 @@ public class IOSStoreKitResponce
 public class IOSStoreKitVerificationResponce
 {
 	public int status;
-	public string receipt;
-	public string productIdentifier;
 	public string orijinalJSON;
 }
 

@@ -1,6 +1,5 @@
 // Stand-in for the native plug-in's iCloud key-value store (iCloudManager, iCloudData). It is not
-// the plug-in: the "cloud" is a table in memory. Answers come on the next frame. A test may make
-// the cloud unavailable (Available) or change a value as another device would (ChangeFromElsewhere).
+// the plug-in: the "cloud" is a table in memory. Answers come on the next frame.
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
@@ -45,16 +44,9 @@ public class iCloudManager : EventDispatcher
 {
 	static readonly Dictionary<string, string> cloud = new Dictionary<string, string>();
 
-	// Whether the player is signed in to iCloud; if not, init fails.
-	public static bool Available = true;
-
 	static iCloudManager()
 	{
-		Host.Resetting += () =>
-		{
-			cloud.Clear();
-			Available = true;
-		};
+		Host.Resetting += () => cloud.Clear();
 	}
 
 	public static iCloudManager instance
@@ -62,21 +54,9 @@ public class iCloudManager : EventDispatcher
 		get { return Singletone<iCloudManager>.instance; }
 	}
 
-	// Another device writes a value: it is stored and "cloud_data_changed" is dispatched.
-	public static void ChangeFromElsewhere(string key, string value)
-	{
-		cloud[key] = value;
-		NativeQueue.Later(() => instance.dispatch("cloud_data_changed"));
-	}
-
-	public static void Clear()
-	{
-		cloud.Clear();
-	}
-
 	public void init()
 	{
-		NativeQueue.Later(() => dispatch(Available ? "store_kit_initialized" : "cloud_initialize_failed"));
+		NativeQueue.Later(() => dispatch("store_kit_initialized"));
 	}
 
 	public void setString(string key, string value)

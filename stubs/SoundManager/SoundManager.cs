@@ -12,7 +12,6 @@ public static class SoundManager
 	}
 
 	static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
-	static readonly Dictionary<GameObject, AudioClip> loops = new Dictionary<GameObject, AudioClip>();
 
 	// The names of the sound effects heard, in order.
 	public static readonly List<string> PlayedSFX = new List<string>();
@@ -33,12 +32,6 @@ public static class SoundManager
 		get { return !IsMuted && !IsSFXMuted; }
 	}
 
-	// The clip each object plays in a loop.
-	public static IDictionary<GameObject, AudioClip> LoopingSFX
-	{
-		get { return loops; }
-	}
-
 	public static AudioClip Load(string name)
 	{
 		AudioClip clip;
@@ -57,14 +50,12 @@ public static class SoundManager
 
 	public static void PlaySFX(GameObject go, AudioClip clip, bool looping)
 	{
-		if (looping)
-			loops[go] = clip;
 		Heard(clip, looping ? " (loop)" : "");
 	}
 
+	// Nothing is heard, so there is no loop to stop.
 	public static void StopSFXObject(GameObject go)
 	{
-		loops.Remove(go);
 	}
 
 	public static void Pause()
@@ -112,7 +103,6 @@ public static class SoundManager
 	{
 		IsMuted = IsMusicMuted = IsSFXMuted = IsPaused = false;
 		PlayedSFX.Clear();
-		loops.Clear();
 	}
 
 	static void Heard(AudioClip clip, string note)

@@ -15,7 +15,6 @@ public class SkeletonAnimation : MonoBehaviour
 	public Spine.Skeleton skeleton;
 
 	string _animationName = "";
-	bool _loop;
 
 	static readonly List<SkeletonAnimation> playing = new List<SkeletonAnimation>();
 
@@ -36,20 +35,11 @@ public class SkeletonAnimation : MonoBehaviour
 			if (string.IsNullOrEmpty(value))
 				state.ClearAnimation();
 			else if (state.Animation == null || state.Animation.Name != value)
-				state.SetAnimation(value, _loop);
+				state.SetAnimation(value);
 		}
 	}
 
-	public bool loop
-	{
-		get { return _loop; }
-		set
-		{
-			_loop = value;
-			if (state != null)
-				state.Loop = value;
-		}
-	}
+	public bool loop { get; set; }
 
 	void Awake()
 	{
@@ -57,9 +47,9 @@ public class SkeletonAnimation : MonoBehaviour
 			skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
 		Spine.SkeletonData data = skeletonDataAsset.GetSkeletonData(true);
 		state = new Spine.AnimationState(new Spine.AnimationStateData(data));
-		skeleton = new Spine.Skeleton(data);
+		skeleton = new Spine.Skeleton();
 		if (!string.IsNullOrEmpty(_animationName))
-			state.SetAnimation(_animationName, _loop);
+			state.SetAnimation(_animationName);
 		playing.Add(this);
 	}
 

@@ -24,20 +24,10 @@ namespace Spine
 		{
 			get { return duration; }
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public class BoneData
 	{
-		public BoneData(string name)
-		{
-			Name = name;
-		}
-
 		public string Name { get; private set; }
 		public float X { get; set; }
 		public float Y { get; set; }
@@ -57,11 +47,6 @@ namespace Spine
 			get { return animations; }
 		}
 
-		public List<BoneData> Bones
-		{
-			get { return bones; }
-		}
-
 		public Animation FindAnimation(string name)
 		{
 			foreach (Animation a in animations)
@@ -70,21 +55,13 @@ namespace Spine
 			return null;
 		}
 
-		public Animation AddAnimation(string name, float duration)
-		{
-			Animation a = FindAnimation(name);
-			if (a != null)
-				animations.Remove(a);
-			a = new Animation(name, duration);
-			animations.Add(a);
-			return a;
-		}
-
 		// The named animation, or a placeholder made for it now.
 		public Animation FindOrAddAnimation(string name)
 		{
 			Animation a = FindAnimation(name);
-			return a ?? AddAnimation(name, PlaceholderDuration);
+			if (a == null)
+				animations.Add(a = new Animation(name, PlaceholderDuration));
+			return a;
 		}
 
 		public BoneData FindBone(string name)
@@ -104,12 +81,6 @@ namespace Spine
 
 	public class Skeleton
 	{
-		public Skeleton(SkeletonData data)
-		{
-			Data = data;
-		}
-
-		public SkeletonData Data { get; private set; }
 	}
 
 	public class AnimationStateData
@@ -132,12 +103,10 @@ namespace Spine
 		public AnimationStateData Data { get; private set; }
 		public Animation Animation { get; private set; }
 		public float Time { get; set; }
-		public bool Loop { get; set; }
 
-		public void SetAnimation(string name, bool loop)
+		public void SetAnimation(string name)
 		{
 			Animation = Data.SkeletonData.FindOrAddAnimation(name);
-			Loop = loop;
 			Time = 0;
 		}
 

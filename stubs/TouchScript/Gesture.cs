@@ -12,11 +12,7 @@ namespace TouchScript.Gestures
 		{
 			Possible,
 			Began,
-			Changed,
-			Ended,
-			Cancelled,
-			Failed,
-			Recognized = Ended
+			Ended
 		}
 
 		GestureState state = GestureState.Possible;
@@ -30,10 +26,9 @@ namespace TouchScript.Gestures
 
 		protected void SetState(GestureState value, bool notify)
 		{
-			GestureState previous = state;
 			state = value;
 			if (notify && StateChanged != null)
-				StateChanged(this, new GestureStateChangeEventArgs(value, previous));
+				StateChanged(this, new GestureStateChangeEventArgs(value));
 		}
 
 		// Whether touches can reach the gesture now (not destroyed, enabled, on an active object).

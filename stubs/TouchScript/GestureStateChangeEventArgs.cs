@@ -6,13 +6,11 @@ namespace TouchScript.Events
 {
 	public class GestureStateChangeEventArgs : EventArgs
 	{
-		public GestureStateChangeEventArgs(Gesture.GestureState state, Gesture.GestureState previousState)
+		public GestureStateChangeEventArgs(Gesture.GestureState state)
 		{
 			State = state;
-			PreviousState = previousState;
 		}
 
 		public Gesture.GestureState State { get; private set; }
-		public Gesture.GestureState PreviousState { get; private set; }
 	}
 }

@@ -1,18 +1,9 @@
-// Stand-in for TouchScript's TapGesture. It is not the plug-in: the host calls SimulateTap (or
-// SimulatePress then SimulateLift) in place of a finger; the game reads Input.mousePosition itself.
+// Stand-in for TouchScript's TapGesture. It is not the plug-in: the host calls SimulatePress then
+// SimulateLift in place of a finger; the game reads Input.mousePosition itself.
 namespace TouchScript.Gestures
 {
 	public class TapGesture : Gesture
 	{
-		// A whole tap: Began, then Ended. Answers false when the gesture cannot be touched.
-		public bool SimulateTap()
-		{
-			if (!SimulatePress())
-				return false;
-			SimulateLift();
-			return true;
-		}
-
 		// The finger goes down: Began.
 		public bool SimulatePress()
 		{
@@ -22,7 +13,7 @@ namespace TouchScript.Gestures
 			return true;
 		}
 
-		// The finger comes up: Ended (Recognized), then the gesture is quietly ready again.
+		// The finger comes up: Ended, then the gesture is quietly ready again.
 		public void SimulateLift()
 		{
 			if (State != GestureState.Began || this == null)

@@ -12,27 +12,19 @@ namespace UnityEngine
 		internal bool dontDestroy;
 		bool prefabFlag;
 		string _tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this(null) { }
 		public GameObject(string name)
 		{
-			this.name = name ?? "New Game Object";
+			this.name = name ?? "GameObject";
 			_transform = new Transform { go = this };
 			components.Add(_transform);
 			Host.Register(this);
-		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (var t in components) AddComponent(t);
 		}
 
 		public Transform transform => _transform;
 		public GameObject gameObject => this;
 		public string tag { get => _tag; set => _tag = value ?? "Untagged"; }
-		public bool CompareTag(string t) => _tag == t;
-		public Renderer renderer => GetComponent<Renderer>();
-		public Collider collider => GetComponent<Collider>();
 
 		// A prefab is a template outside the scene: never awake, never found. Children of a prefab are prefab too.
 		public bool isPrefab
@@ -46,7 +38,6 @@ namespace UnityEngine
 		{
 			get { for (var t = _transform; !ReferenceEquals(t, null); t = t.parentRaw) if (!t.go.activeSelfField || t.go.destroyed) return false; return true; }
 		}
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
 
 		public void SetActive(bool value)
 		{
@@ -101,25 +92,18 @@ namespace UnityEngine
 				foreach (var c in components) if (c is T t) l.Add(t);
 			foreach (var ch in _transform.children) ch.go.CollectInChildren(l, includeInactive);
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (var t = _transform; !ReferenceEquals(t, null); t = t.parentRaw)
-				if (t.go.activeInHierarchy) { var r = t.go.GetComponent<T>(); if (r != null) return r; }
-			return default;
-		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type type)
 		{
-			if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+			if (destroyed) throw new MissingReferenceException("AddComponent: " + name + " is destroyed");
 			if (type == typeof(Transform) || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
 			{
 				Debug.LogError("AddComponent: can't add component of type '" + type.Name + "' to " + name);
 				return null;
 			}
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && req != typeof(Transform) && GetComponent(req) == null) AddComponent(req);
+				if (rc.type != typeof(Transform) && GetComponent(rc.type) == null) AddComponent(rc.type);
 			var comp = (Component)Activator.CreateInstance(type, true);
 			comp.go = this;
 			components.Add(comp);
@@ -133,7 +117,6 @@ namespace UnityEngine
 		}
 
 		public static GameObject Find(string name) => Host.FindByPath(name, false);
-		public static GameObject FindWithTag(string tag) { var a = FindGameObjectsWithTag(tag); return a.Length > 0 ? a[0] : null; }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			var l = new List<GameObject>();

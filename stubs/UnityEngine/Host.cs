@@ -42,7 +42,7 @@ namespace UnityEngine
 		internal static string levelName = "";
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
-		static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
+		static readonly List<Object> destroys = new List<Object>();
 		static readonly List<Dialog> dialogs = new List<Dialog>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static bool stepping;
@@ -58,9 +58,7 @@ namespace UnityEngine
 			try
 			{
 				FrameCount++;
-				Time.dt = DeltaTime * Time.timeScale;
-				Time.now += Time.dt;
-				Time.unscaledNow += DeltaTime;
+				Time.now += DeltaTime;
 				Input.Deliver();
 				foreach (var b in behaviours.ToArray())
 					if (!b.started && b.awoken && b.enabled && !b.destroyed && !b.destroyPending && !b.go.destroyPending && b.go.activeInHierarchy)
@@ -75,7 +73,7 @@ namespace UnityEngine
 				var h = Frame;
 				if (h != null)
 					foreach (Action<float> d in h.GetInvocationList())
-						try { d(Time.dt); } catch (Exception e) { ReportException(e); }
+						try { d(DeltaTime); } catch (Exception e) { ReportException(e); }
 				foreach (var b in behaviours.ToArray()) if (Live(b)) CallByName(b, "LateUpdate");
 				ProcessDestroys();
 				Input.EndFrame();
@@ -193,7 +191,7 @@ namespace UnityEngine
 			try
 			{
 				var r = m.Invoke(target, args == null || args.Length == 0 ? null : args);
-				if (r is IEnumerator e && target is MonoBehaviour mb) StartRoutine(mb, e, null);
+				if (r is IEnumerator e && target is MonoBehaviour mb) StartRoutine(mb, e);
 			}
 			catch (TargetInvocationException ex) { ReportException(ex.InnerException ?? ex); }
 		}
@@ -220,7 +218,7 @@ namespace UnityEngine
 			else
 			{
 				if (b.enableCalled) { b.enableCalled = false; CallByName(b, "OnDisable"); }
-				if (!go.activeInHierarchy) StopRoutines(b, r => true);
+				if (!go.activeInHierarchy) StopRoutines(b);
 			}
 		}
 		internal static void RefreshTree(GameObject g)
@@ -273,7 +271,7 @@ namespace UnityEngine
 		// ---- Instantiate ----
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (original == null) throw new ArgumentException("Instantiate: no original");
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			if (!(original is GameObject) && !(original is Component))
 			{
@@ -295,7 +293,7 @@ namespace UnityEngine
 		}
 		static GameObject CopyGo(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs, List<MonoBehaviour> fresh)
 		{
-			var g = new GameObject(src.name) { tag = src.tag, layer = src.layer };
+			var g = new GameObject(src.name) { tag = src.tag };
 			g.activeSelfField = src.activeSelfField;
 			map[src] = g;
 			map[src.transform] = g.transform;
@@ -361,25 +359,21 @@ namespace UnityEngine
 		static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
 		// ---- Destroy ----
-		internal static void Destroy(Object obj, float t)
+		internal static void Destroy(Object obj)
 		{
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
-			if (t <= 0f)
-			{
-				obj.destroyPending = true;
-				if (obj is GameObject g)
-					foreach (var x in Subtree(g)) { x.destroyPending = true; foreach (var c in x.components) c.destroyPending = true; }
-			}
-			destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + t));
+			obj.destroyPending = true;
+			if (obj is GameObject g)
+				foreach (var x in Subtree(g)) { x.destroyPending = true; foreach (var c in x.components) c.destroyPending = true; }
+			destroys.Add(obj);
 		}
 		static void ProcessDestroys()
 		{
 			for (int guard = 0; guard < 100 && destroys.Count > 0; guard++)
 			{
-				var due = destroys.FindAll(d => d.Value <= Time.now + 1e-6);
-				if (due.Count == 0) break;
-				destroys.RemoveAll(d => d.Value <= Time.now + 1e-6);
-				foreach (var d in due) DestroyNow(d.Key);
+				var due = destroys.ToArray();
+				destroys.Clear();
+				foreach (var d in due) DestroyNow(d);
 			}
 		}
 		internal static void DestroyNow(Object obj)
@@ -407,7 +401,7 @@ namespace UnityEngine
 			}
 			else if (obj is Transform)
 			{
-				Debug.LogError("Destroying the transform component is not allowed. Destroy the GameObject instead.");
+				Debug.LogError("Destroy: a Transform goes only with its GameObject");
 			}
 			else if (obj is Component comp)
 			{
@@ -430,8 +424,8 @@ namespace UnityEngine
 		}
 		static void Forget(MonoBehaviour b)
 		{
-			StopRoutines(b, r => true);
-			CancelInvokes(b, null);
+			StopRoutines(b);
+			CancelInvokes(b);
 		}
 
 		// ---- coroutines ----
@@ -439,8 +433,6 @@ namespace UnityEngine
 		{
 			internal MonoBehaviour owner;
 			internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-			internal IEnumerator Root;
-			internal string name;
 			internal Coroutine handle;
 			internal bool done;
 			internal int lastFrame;
@@ -448,15 +440,15 @@ namespace UnityEngine
 			internal Coroutine waitRoutine;
 			internal AsyncOperation waitOp;
 		}
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator e, string name)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator e)
 		{
 			if (e == null) return null;
 			if (owner.destroyed || !owner.go.activeInHierarchy || owner.go.isPrefab)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("StartCoroutine: '" + owner.name + "' is not active");
 				return null;
 			}
-			var r = new Routine { owner = owner, Root = e, name = name };
+			var r = new Routine { owner = owner };
 			r.handle = new Coroutine { routine = r };
 			r.stack.Push(e);
 			routines.Add(r);
@@ -504,38 +496,34 @@ namespace UnityEngine
 			}
 			routines.RemoveAll(r => r.done);
 		}
-		internal static void StopRoutines(MonoBehaviour owner, Predicate<Routine> match)
+		internal static void StopRoutines(MonoBehaviour owner)
 		{
-			foreach (var r in routines) if (ReferenceEquals(r.owner, owner) && match(r)) r.done = true;
+			foreach (var r in routines) if (ReferenceEquals(r.owner, owner)) r.done = true;
 		}
 
 		// ---- Invoke ----
 		sealed class InvokeEntry
 		{
 			internal MonoBehaviour owner;
-			internal string name;
 			internal MethodInfo method;
 			internal double due;
-			internal float repeat;
 			internal bool cancelled;
 		}
-		internal static void AddInvoke(MonoBehaviour owner, string name, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string name, float time)
 		{
 			var m = string.IsNullOrEmpty(name) ? null : FindMethod(owner.GetType(), name, 0);
 			if (m == null)
 			{
-				Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + name + " couldn't be called.");
+				Debug.LogError("Invoke: " + owner.GetType().Name + " has no method " + name);
 				return;
 			}
-			invokes.Add(new InvokeEntry { owner = owner, name = name, method = m, due = Time.now + Math.Max(0f, time), repeat = repeat });
+			invokes.Add(new InvokeEntry { owner = owner, method = m, due = Time.now + Math.Max(0f, time) });
 		}
-		internal static void CancelInvokes(MonoBehaviour owner, string name)
+		internal static void CancelInvokes(MonoBehaviour owner)
 		{
-			foreach (var i in invokes) if (ReferenceEquals(i.owner, owner) && (name == null || i.name == name)) i.cancelled = true;
+			foreach (var i in invokes) if (ReferenceEquals(i.owner, owner)) i.cancelled = true;
 			invokes.RemoveAll(i => i.cancelled);
 		}
-		internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-			invokes.Exists(i => !i.cancelled && ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
 		static void RunInvokes()
 		{
 			var due = invokes.FindAll(i => i.due <= Time.now + 1e-6);
@@ -543,7 +531,7 @@ namespace UnityEngine
 			foreach (var i in due)
 			{
 				if (i.cancelled || i.owner.destroyed) { i.cancelled = true; continue; }
-				if (i.repeat > 0f) i.due += i.repeat; else i.cancelled = true;
+				i.cancelled = true;
 				try { i.method.Invoke(i.owner, null); }
 				catch (TargetInvocationException ex) { ReportException(ex.InnerException ?? ex); }
 			}
@@ -556,18 +544,18 @@ namespace UnityEngine
 		// Loads a scene at once (for the start): unloads the current one, runs the builder, wakes the new objects.
 		public static void LoadFirstScene(string name)
 		{
-			if (!HasScene(name)) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been registered."); return; }
+			if (!HasScene(name)) { Debug.LogError("LoadFirstScene: no scene '" + name + "'"); return; }
 			LoadNow(name);
 		}
-		internal static AsyncOperation QueueLoad(string name, bool immediate)
+		internal static AsyncOperation QueueLoad(string name)
 		{
 			if (!HasScene(name))
 			{
-				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+				Debug.LogError("LoadLevelAsync: no scene '" + name + "'");
 				return null;
 			}
 			var op = new AsyncOperation { scene = name };
-			if (immediate) { op.progress = 0.9f; loads.Insert(0, op); } else loads.Add(op);
+			loads.Add(op);
 			return op;
 		}
 		static void AdvanceLoads()
@@ -637,7 +625,7 @@ namespace UnityEngine
 			gos.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear(); loads.Clear();
 			scenes.Clear(); dialogs.Clear(); OpenedUrls.Clear(); Exceptions.Clear();
 			levelName = "";
-			Time.now = 0; Time.unscaledNow = 0; Time.dt = DeltaTime; Time.timeScale = 1f;
+			Time.now = 0;
 			FrameCount = 0; Building = false; QuitRequested = false;
 			Input.Clear();
 			PlayerPrefs.ResetMemory();

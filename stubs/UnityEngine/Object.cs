@@ -31,15 +31,12 @@ namespace UnityEngine
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public static void Destroy(Object obj) => Host.Destroy(obj, 0f);
-		public static void Destroy(Object obj, float t) => Host.Destroy(obj, t);
-		public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
+		public static void Destroy(Object obj) => Host.Destroy(obj);
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (!ReferenceEquals(go, null)) go.dontDestroy = true;
 		}
-		public static Object Instantiate(Object original) => Host.Clone(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Clone(original, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Host.Clone(original, null, null);
 		public static Object[] FindObjectsOfType(Type type) => Host.FindObjectsOfType(type);
@@ -56,17 +53,12 @@ namespace UnityEngine
 		public Transform transform => go?.transform;
 		public override string name { get => ReferenceEquals(go, null) ? base.name : go.name; set { if (ReferenceEquals(go, null)) base.name = value; else go.name = value; } }
 		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.CompareTag(t);
 		public Renderer renderer => go.GetComponent<Renderer>();
 		public Collider collider => go.GetComponent<Collider>();
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
 		public Component GetComponent(string type) => go.GetComponent(type);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 	}
 
 	public class Behaviour : Component
@@ -77,35 +69,15 @@ namespace UnityEngine
 			get => _enabled;
 			set { if (_enabled == value) return; _enabled = value; if (this is MonoBehaviour mb) Host.Refresh(mb); }
 		}
-		public bool isActiveAndEnabled => _enabled && !ReferenceEquals(go, null) && go.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null);
-		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			var m = Host.FindMethod(GetType(), methodName, value == null ? 0 : 1);
-			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			IEnumerator e;
-			try { e = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value }); }
-			catch (System.Reflection.TargetInvocationException ex) { Host.ReportException(ex.InnerException ?? ex); return null; }
-			return Host.StartRoutine(this, e, methodName);
-		}
-		public void StopCoroutine(string methodName) => Host.StopRoutines(this, r => r.name == methodName);
-		public void StopCoroutine(IEnumerator routine) => Host.StopRoutines(this, r => r.Root == routine);
-		public void StopCoroutine(Coroutine routine) => Host.StopRoutines(this, r => r.handle == routine);
-		public void StopAllCoroutines() => Host.StopRoutines(this, r => true);
-		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time, -1f);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Host.CancelInvokes(this, null);
-		public void CancelInvoke(string methodName) => Host.CancelInvokes(this, methodName);
-		public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
+		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
+		// Only a coroutine started by name stops by name, and the game starts none by name.
+		public void StopCoroutine(string methodName) { }
+		public void StopAllCoroutines() => Host.StopRoutines(this);
+		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -124,21 +96,16 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length;
-		public AudioClip() { }
-		public AudioClip(string name, float length = 1f) { this.name = name; this.length = length; }
+		public AudioClip(string name) { this.name = name; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
+		public readonly Type type;
+		public RequireComponent(Type type) { this.type = type; }
 	}
 	[AttributeUsage(AttributeTargets.All)] public sealed class NotRenamedAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.All)] public sealed class NotConvertedAttribute : Attribute { }

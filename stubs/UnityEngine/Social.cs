@@ -4,13 +4,7 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface IUserProfile
-	{
-		string userName { get; }
-		string id { get; }
-	}
-
-	public interface ILocalUser : IUserProfile
+	public interface ILocalUser
 	{
 		void Authenticate(Action<bool> callback);
 		bool authenticated { get; }
@@ -21,7 +15,6 @@ namespace UnityEngine.SocialPlatforms
 		string id { get; set; }
 		double percentCompleted { get; set; }
 		bool completed { get; }
-		bool hidden { get; }
 		DateTime lastReportedDate { get; }
 	}
 }
@@ -32,8 +25,6 @@ namespace UnityEngine
 	{
 		sealed class NoUser : ILocalUser
 		{
-			public string userName => "";
-			public string id => "";
 			public bool authenticated => false;
 			public void Authenticate(Action<bool> callback) => callback?.Invoke(false);
 		}

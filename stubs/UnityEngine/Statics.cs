@@ -10,11 +10,8 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(Text(message));
-		public static void Log(object message, Object context) => Log(message);
 		public static void LogWarning(object message) => Console.WriteLine("Warning: " + Text(message));
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + Text(message));
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception e)
 		{
 			string at = null;
@@ -22,7 +19,7 @@ namespace UnityEngine
 				foreach (var line in e.StackTrace.Split('\n')) { at = line.Trim(); if (at.Length > 0) break; }
 			Console.WriteLine("Error: " + e.GetType().Name + ": " + e.Message + (string.IsNullOrEmpty(at) ? "" : " (" + at + ")"));
 		}
-		static string Text(object m) => m == null ? "Null" : m is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : m.ToString();
+		static string Text(object m) => m == null ? "null" : m is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : m.ToString();
 	}
 
 	public static class PlayerPrefs
@@ -58,11 +55,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => Put(key, 'i', value.ToString(CultureInfo.InvariantCulture));
 		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) { var s = Get(key, 'i'); return s == null ? defaultValue : int.Parse(s, CultureInfo.InvariantCulture); }
-		public static void SetFloat(string key, float value) => Put(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
-		public static float GetFloat(string key) => GetFloat(key, 0f);
-		public static float GetFloat(string key, float defaultValue) { var s = Get(key, 'f'); return s == null ? defaultValue : float.Parse(s, CultureInfo.InvariantCulture); }
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
 		public static void DeleteAll() { values.Clear(); Save(); }
 		public static void Save()
 		{
@@ -91,10 +84,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		internal static System.Random rng = new System.Random(0);
-		public static int seed { set => rng = new System.Random(value); }
 		public static int Range(int min, int max) => min >= max ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-		public static float value => (float)rng.NextDouble();
 	}
 
 	public static class Screen
@@ -112,25 +103,20 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static Vector3 mouse;
-		internal static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+		internal static readonly bool[] down = new bool[3], up = new bool[3];
 		internal static readonly bool[] pendingDown = new bool[3], pendingUp = new bool[3];
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), pendingKeys = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition => mouse;
 		public static bool GetMouseButtonDown(int button) => button >= 0 && button < 3 && down[button];
 		public static bool GetMouseButtonUp(int button) => button >= 0 && button < 3 && up[button];
-		public static bool GetMouseButton(int button) => button >= 0 && button < 3 && held[button];
 		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
-		public static bool anyKeyDown => keys.Count > 0 || down[0] || down[1] || down[2];
 
 		internal static void Deliver()
 		{
 			for (int i = 0; i < 3; i++)
 			{
 				down[i] = pendingDown[i]; up[i] = pendingUp[i];
-				if (down[i]) held[i] = true;
-				if (up[i]) held[i] = false;
 				pendingDown[i] = pendingUp[i] = false;
 			}
 			keys.Clear(); keys.UnionWith(pendingKeys); pendingKeys.Clear();
@@ -143,7 +129,7 @@ namespace UnityEngine
 		internal static void Clear()
 		{
 			EndFrame();
-			for (int i = 0; i < 3; i++) held[i] = pendingDown[i] = pendingUp[i] = false;
+			for (int i = 0; i < 3; i++) pendingDown[i] = pendingUp[i] = false;
 			pendingKeys.Clear();
 			mouse = Vector3.zero;
 		}
@@ -151,15 +137,8 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal static double now, unscaledNow;
-		internal static float dt = Host.DeltaTime;
+		internal static double now;
 		public static float time => (float)now;
-		public static float deltaTime => dt;
-		public static float unscaledDeltaTime => Host.DeltaTime;
-		public static float fixedDeltaTime => Host.DeltaTime;
-		public static float realtimeSinceStartup => (float)unscaledNow;
-		public static float timeScale { get; set; } = 1f;
-		public static int frameCount => Host.FrameCount;
 	}
 
 	public static class Application
@@ -177,8 +156,7 @@ namespace UnityEngine
 			Host.OpenedUrls.Add(url);
 		}
 		public static void Quit() => Host.Quit();
-		public static AsyncOperation LoadLevelAsync(string levelName) => Host.QueueLoad(levelName, false);
-		public static void LoadLevel(string levelName) => Host.QueueLoad(levelName, true);
+		public static AsyncOperation LoadLevelAsync(string levelName) => Host.QueueLoad(levelName);
 		// A licence check: the stand-in has no Pro licence, always.
 		public static bool HasProLicense() => false;
 	}
@@ -191,8 +169,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal Host.Routine routine;
@@ -204,25 +180,12 @@ namespace UnityEngine
 		public float progress { get; internal set; }
 		public bool isDone { get; internal set; }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
-	public enum SystemLanguage
-	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
-		Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean,
-		Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
-		Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown
-	}
+	// The languages the game has a table for, and French (no table: it falls back to English).
+	public enum SystemLanguage { English, Dutch, Turkish, German, Spanish, Italian, Portuguese, French }
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Delete = 127, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
-	}
+	public enum KeyCode { S }
 }

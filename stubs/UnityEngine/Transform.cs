@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Quaternion rotation { get; set; } = Quaternion.identity;
-		public Quaternion localRotation { get => rotation; set => rotation = value; }
 		public Vector3 localPosition { get => lp; set => lp = value; }
 		public Vector3 localScale { get => ls; set => ls = value; }
 		public Vector3 lossyScale => ReferenceEquals(parentRaw, null) ? ls : Vector3.Scale(parentRaw.lossyScale, ls);
@@ -24,11 +23,8 @@ namespace UnityEngine
 		public Vector3 TransformPoint(Vector3 p) => position + Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p) => Div(p - position, lossyScale);
 		static Vector3 Div(Vector3 a, Vector3 b) => new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
-		public void Translate(Vector3 d) => position = position + d;
 
 		public Transform parent { get => parentRaw; set => SetParent(value, true); }
-		public Transform root { get { var t = this; while (!ReferenceEquals(t.parentRaw, null)) t = t.parentRaw; return t; } }
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == null) p = null;
@@ -51,7 +47,6 @@ namespace UnityEngine
 
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public int GetSiblingIndex() => ReferenceEquals(parentRaw, null) ? 0 : parentRaw.children.IndexOf(this);
 		public Transform FindChild(string name) => Find(name);
 		public Transform Find(string name)
 		{
@@ -65,7 +60,6 @@ namespace UnityEngine
 			}
 			return cur;
 		}
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.parent = null; }
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 	}
 
@@ -74,7 +68,6 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 		// Size of the drawn box before scale; stand-ins (e.g. text meshes) may set it.
 		public Vector3 boundsSize = Vector3.one;
-		public bool isVisible => enabled && go.activeInHierarchy;
 		public Bounds bounds
 		{
 			get
@@ -102,8 +95,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 540f;
-		public bool orthographic = true;
 		// The camera tagged "MainCamera" (the host puts one in each scene, or one kept with DontDestroyOnLoad); else any active camera.
 		public static Camera main
 		{
@@ -122,6 +113,5 @@ namespace UnityEngine
 			}
 		}
 		public Vector3 ScreenToWorldPoint(Vector3 p) => p;
-		public Vector3 WorldToScreenPoint(Vector3 p) => p;
 	}
 }

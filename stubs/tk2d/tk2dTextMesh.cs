@@ -32,12 +32,6 @@ public class tk2dTextMesh : MonoBehaviour
 		set { _scale = value; }
 	}
 
-	// The last committed text, what is on screen.
-	public string CommittedText
-	{
-		get { return shownText; }
-	}
-
 	public void Commit()
 	{
 		if (shownText == _text)

@@ -6,21 +6,13 @@ using UnityEngine;
 
 public class tk2dUIItem : MonoBehaviour
 {
-	public event Action OnDown;
 	public event Action OnUp;
 	public event Action OnClick;
-	public event Action OnRelease;
 	public event Action<tk2dUIItem> OnDownUIItem;
 	public event Action<tk2dUIItem> OnUpUIItem;
-	public event Action<tk2dUIItem> OnClickUIItem;
 	public event Action<tk2dUIItem> OnReleaseUIItem;
 
 	bool pressed;
-
-	public bool IsPressed
-	{
-		get { return pressed; }
-	}
 
 	// A tap: the finger goes down on the item and is lifted over it.
 	// Answers false, and does nothing, when the item cannot be touched (destroyed, disabled, inactive).
@@ -38,7 +30,6 @@ public class tk2dUIItem : MonoBehaviour
 		if (!Touchable())
 			return false;
 		pressed = true;
-		if (OnDown != null) OnDown();
 		if (OnDownUIItem != null) OnDownUIItem(this);
 		return true;
 	}
@@ -55,9 +46,7 @@ public class tk2dUIItem : MonoBehaviour
 			if (OnUp != null) OnUp();
 			if (OnUpUIItem != null) OnUpUIItem(this);
 			if (OnClick != null) OnClick();
-			if (OnClickUIItem != null) OnClickUIItem(this);
 		}
-		if (OnRelease != null) OnRelease();
 		if (OnReleaseUIItem != null) OnReleaseUIItem(this);
 	}
 
