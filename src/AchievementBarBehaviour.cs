@@ -75,9 +75,9 @@ public class AchievementBarBehaviour : MonoBehaviour{
 
 		currPage = 0;
 
-		// Integer division plus one extra page. For example, 20 achievements give 20/8 + 1 = 3
-		// pages, and 16 also give 3, with the last page holding no cards.
-		totalPageAmount = (int)achievementList.Count/amountOnPage + 1;
+		// Enough pages for every card, at least one. For example, 20 achievements give 3 pages and
+		// 16 give 2.
+		totalPageAmount = ((int)achievementList.Count - 1)/amountOnPage + 1;
 
 		PlaceAchievements();
 

@@ -70,6 +70,7 @@ public class AnimationComponent : MonoBehaviour
 
 				skeleton.animationName = currAnimation;
 				skeleton.loop = true;
+				snap = false;
 			}
 		}
 	}

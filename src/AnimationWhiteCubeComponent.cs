@@ -55,6 +55,7 @@ public class AnimationWhiteCubeComponent : MonoBehaviour {
         SoundManager.PlaySFX(gameObject, SoundManager.Load(effect), true);
 				skeleton.animationName = defaultAnimation;
 				skeleton.loop = true;
+				snap = false;
 			}
 		}
 	}

@@ -481,8 +481,8 @@ public class CubeDefault : MonoBehaviour, IMovable
 					}
           // A bridge on the cube's own tile also limits which directions it may leave by.
           if(bridgeGo != null) {
-            tileDetected = bridgeGo.GetComponent<BridgeBehaviour>().CheckWalkable(direction);
-            if(!tileDetected) {
+            if(!bridgeGo.GetComponent<BridgeBehaviour>().CheckWalkable(direction)) {
+              tileDetected = false;
               collisionData.objectCollided = null;
               break;
             }

@@ -227,8 +227,8 @@ public class GameSettings : MonoBehaviour {
 	}
 	
 	void OnApplicationPause(bool pauseStatus) {
-		// On Android every pause or resume event also advances the session count.
-		if(ApiManager.Instance.ActiveProfile.IndexOf("android") != -1){
+		// On Android every resume also advances the session count.
+		if(!pauseStatus && ApiManager.Instance.ActiveProfile.IndexOf("android") != -1){
 			if(sessionId == 0) sessionId = 1; 
 			else sessionId++;
 		}
@@ -458,6 +458,7 @@ public class GameSettings : MonoBehaviour {
 		blackOverlay.renderer.enabled = true;
 		blackOverlay.collider.enabled = true;
 		blackOverlay.color = new Color(1, 1, 1, 0.3f);
+		blackOverlay.GetComponent< tk2dUIItem >().OnClick -= blackOverlayClick;
 		blackOverlay.GetComponent< tk2dUIItem >().OnClick += blackOverlayClick;
 	}
 	
@@ -490,6 +491,7 @@ public class GameSettings : MonoBehaviour {
 		blackOverlay.renderer.enabled = true;
 		blackOverlay.collider.enabled = true;
 		blackOverlay.color = new Color(1, 1, 1, 0.3f);
+		blackOverlay.GetComponent< tk2dUIItem >().OnClick -= blackOverlayClick;
 		blackOverlay.GetComponent< tk2dUIItem >().OnClick += blackOverlayClick;
 	}
 	
@@ -517,6 +519,7 @@ public class GameSettings : MonoBehaviour {
         blackOverlay.renderer.enabled = true;
 		blackOverlay.collider.enabled = true;
 		blackOverlay.color = new Color(1, 1, 1, 0.3f);
+		blackOverlay.GetComponent< tk2dUIItem >().OnClick -= blackOverlayClick;
 		blackOverlay.GetComponent< tk2dUIItem >().OnClick += blackOverlayClick;
 	}
 	

@@ -585,7 +585,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			ApiManager.Instance.Track("Unlock_levelPack",properties.getData());
 		}
 		GameSettings.Instance.TrackLevelAnalytics(Application.loadedLevelName,"usedKeys",1);
-		ApiManager.Instance.Track("LevelSelect:PackUnlocked:Key:Levelpack" + GameSettings.Instance.AddZeroes(Mathf.Abs(selectedZoneId),2),GameSettings.Instance.GetTotalStars());
+		if(ApiManager.Instance != null) ApiManager.Instance.Track("LevelSelect:PackUnlocked:Key:Levelpack" + GameSettings.Instance.AddZeroes(Mathf.Abs(selectedZoneId),2),GameSettings.Instance.GetTotalStars());
 		if(ApiManager.Instance != null) ApiManager.Instance.SetSuperProperty("usedKeysTotal",Keys.used);
 		OpenLock(currLock);
 		UpdatePopupText(currLock);
@@ -682,7 +682,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 		newPos.x = endValueX;
 		if(selectedZoneId != previousSelectedZoneId){
 			animating = true;
-			StopCoroutine("SetAnimatingFalse");
+			CancelInvoke("SetAnimatingFalse");
 			Invoke("SetAnimatingFalse",0.5f);
 		}
 		goZones[Mathf.Abs(selectedZoneId)].SetActive(true);
@@ -781,10 +781,11 @@ public class LevelSelectBehaviour : MonoBehaviour {
 		// presses are refused.
 		if(selectedZoneId != previousSelectedZoneId){
 			animating = true;
-			StopCoroutine("SetAnimatingFalse");
+			CancelInvoke("SetAnimatingFalse");
 			Invoke("SetAnimatingFalse",0.5f);
 		}
 
+		HOTween.Kill(levelsHolder);
 		goZones[Mathf.Abs(selectedZoneId)].SetActive(true);
 
 		if(selectedZoneId == previousSelectedZoneId){
@@ -940,10 +941,10 @@ public class LevelSelectBehaviour : MonoBehaviour {
 				ApiManager.Instance.Track("Click_twitter",properties.getData());
 			}
 			Application.OpenURL("https://twitter.com/ExampleGameStudio");
-			ApiManager.Instance.Track("LinkClicked:Twitter",1);
+			if(ApiManager.Instance != null) ApiManager.Instance.Track("LinkClicked:Twitter",1);
 		}
 		else if(button.name == "FacebookButton"){
-			ApiManager.Instance.OpenFacebookAppPage();
+			if(ApiManager.Instance != null) ApiManager.Instance.OpenFacebookAppPage();
 		}
 		else if(button.name == "NotifyButton"){
 		}
@@ -995,11 +996,10 @@ public class LevelSelectBehaviour : MonoBehaviour {
 
 		if(selectedZoneId != previousSelectedZoneId){
 			animating = true;
-			StopCoroutine("SetAnimatingFalse");
+			CancelInvoke("SetAnimatingFalse");
 			Invoke("SetAnimatingFalse",0.5f);
 		}
-		// The running slide is killed so the arrow target replaces it. The swipe path does not do
-		// this.
+		// The running slide is killed so the arrow target replaces it.
 		HOTween.Kill(levelsHolder);
 		goZones[Mathf.Abs(selectedZoneId)].SetActive(true);
 
@@ -1038,7 +1038,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			HOTween.To(levelBackgrounds[prev],1,new TweenParms().Prop("color", new Color(1,1,1,0)).OnComplete(SetGameObjectActive,levelBackgrounds[Mathf.Abs(previousSelectedZoneId)].gameObject,false));
 
 			if(curr < zones){
-				HOTween.Kill(levelTitles[curr]);
+				HOTween.Kill(levelTitles[curr].transform);
 				levelTitles[curr].gameObject.SetActive(true);
 				HOTween.To(levelTitles[curr].transform,0.5f,"localScale",new Vector3(1,1,1));
 				selectedText = levelTitles[curr];
@@ -1049,7 +1049,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			}
 
 			if(prev < zones){
-				HOTween.Kill(levelTitles[prev]);
+				HOTween.Kill(levelTitles[prev].transform);
 				levelTitles[prev].gameObject.SetActive(true);
 				HOTween.To(levelTitles[prev].transform,0.5f,new TweenParms().Prop("localScale", new Vector3(0,0,0)).OnComplete(SetGameObjectActive,levelTitles[Mathf.Abs(previousSelectedZoneId)].gameObject,false));
 				deselectedText = levelTitles[prev];

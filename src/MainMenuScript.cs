@@ -70,10 +70,8 @@ public class MainMenuScript : MonoBehaviour {
 
 		if (ApiManager.Instance != null) {
         	ApiManager.Instance.Track("Click_facebook", propertiesHelper.getData());
+			ApiManager.Instance.OpenFacebookAppPage();	
 		}
-
-		// This call runs even when the tracking check above found no instance.
-		ApiManager.Instance.OpenFacebookAppPage();	
 	}
 	
 	void onAchievementsUp() {

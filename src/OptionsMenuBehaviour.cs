@@ -117,7 +117,7 @@ public class OptionsMenuBehaviour : MonoBehaviour {
 		GameObject.Find("DefaultGameProgress").SetActive(false);
 		
 		// Enable android version and set listener
-		GameObject defaultGameProgressAndroid = GameObject.Find("GameProgressResetAndroid");
+		GameObject defaultGameProgressAndroid = defaultGameProgress.transform.parent.FindChild("GameProgressResetAndroid").gameObject;
 		defaultGameProgressAndroid.SetActive(true);
 		defaultGameProgressAndroid.GetComponent<tk2dUIItem>().OnUp += gameProgressResetAndroidUp;
 		

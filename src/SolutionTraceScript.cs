@@ -198,8 +198,11 @@ public class SolutionTraceScript : MonoBehaviour
 		}
 		if(currStepInfo != null && action.gridX == currStepInfo.gridX && action.gridY == currStepInfo.gridY && action.direction == currStepInfo.direction)
 		{
-			tutorialSkeleton.state.ClearAnimation();
-			tutorialSkeleton.gameObject.SetActive(false);
+			if(tutorialSkeleton)
+			{
+				tutorialSkeleton.state.ClearAnimation();
+				tutorialSkeleton.gameObject.SetActive(false);
+			}
 			step++;
 			if(step >= levelSolution.Count ) //done tutorial
 			{

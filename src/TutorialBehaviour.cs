@@ -46,11 +46,13 @@ public class TutorialBehaviour : MonoBehaviour {
 		}else{
 			levelSolution = GameSettings.Instance.GetSolution(Application.loadedLevelName);
 		}
+		if(levelSolution.Count == 0){
+			return;
+		}
 
 		cubeHasMoved = false;
 		tutorialActive = true;
 		step = 0;
-		// An empty solution list throws here.
 		currStepInfo = levelSolution[step];
 		StartCoroutine(ShowTutorialPopupDelayed(1.0f));
 	}

@@ -183,6 +183,11 @@ public class MenuTests
 		Assert.Equal(2, Host.OpenedUrls.Count);
 		Assert.Contains(Mixpanel.Sent, e => e.Name == "Click_twitter");
 
+		// A page and back within half a second: the title of the page shown stays on.
+		GameRun.Do("drag 900 540 1500 540", "run 1", "drag 900 540 1500 540 0.1", "run 0.2", "drag 1500 540 900 540 0.1", "run 1");
+		Assert.Equal(-3, LevelSelect.selectedZoneId);
+		Assert.True(titles[3].activeSelf && Active("zone_4"));
+
 		GameRun.Do("tap BackButton", "run 2");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}

@@ -99,6 +99,10 @@ public class PlayTests
 		Assert.Contains("y1 | .  .b . ", Board());
 		GameRun.Do("swipe 1,1 left", "run 0.5", "swipe 0,1 down", "run 0.5", "swipe 0,0 right", "run 0.5");
 		Assert.Contains("y0 | .  -b B ", Board());
+		// Nor may it leave the bridge onto a shut door.
+		Load("BridgeToDoor", "-b d B");
+		GameRun.Do("swipe 0,0 right", "run 0.5");
+		Assert.Contains("y0 | -b d  B ", Board());
 
 		// The door opens while the green cube stands on the switch and shuts when it leaves.
 		GameRun.Do("load Level_1_8", "run 1", "swipe 0,0 right", "run 0.5", "swipe 1,0 right", "run 0.5");

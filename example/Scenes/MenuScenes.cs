@@ -172,7 +172,10 @@ namespace Example
 			Text("Title", def, 0, 380, -1, "", "settings");
 			Label(Button("DefaultLanguage", def, 0, 220, -1, 500, 120), "language");
 			Label(Button("DefaultGameProgress", def, 0, 80, -1, 500, 120), "game_progress");
-			Label(Button("GameProgressResetAndroid", def, 0, 80, -1, 500, 120), "reset_game");
+			// Off in the scene: OptionsMenuBehaviour turns it on in place of DefaultGameProgress.
+			var resetAndroid = Button("GameProgressResetAndroid", def, 0, 80, -1, 500, 120);
+			Label(resetAndroid, "reset_game");
+			resetAndroid.gameObject.SetActive(false);
 			Label(Button("DefaultAbout", def, 0, -60, -1, 500, 120), "about");
 			var music = Button("DefaultMusic", def, -150, -220, -1);
 			Sprite("MusicOn", music.gameObject);

@@ -519,9 +519,10 @@ namespace UnityEngine
 			}
 			invokes.Add(new InvokeEntry { owner = owner, method = m, due = Time.now + Math.Max(0f, time) });
 		}
-		internal static void CancelInvokes(MonoBehaviour owner)
+		// Every pending call of owner, or only those of one method.
+		internal static void CancelInvokes(MonoBehaviour owner, string name = null)
 		{
-			foreach (var i in invokes) if (ReferenceEquals(i.owner, owner)) i.cancelled = true;
+			foreach (var i in invokes) if (ReferenceEquals(i.owner, owner) && (name == null || i.method.Name == name)) i.cancelled = true;
 			invokes.RemoveAll(i => i.cancelled);
 		}
 		static void RunInvokes()

@@ -74,10 +74,9 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
-		// Only a coroutine started by name stops by name, and the game starts none by name.
-		public void StopCoroutine(string methodName) { }
 		public void StopAllCoroutines() => Host.StopRoutines(this);
 		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time);
+		public void CancelInvoke(string methodName) => Host.CancelInvokes(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
