@@ -37,7 +37,7 @@ public class MenuTests
 	static LevelSelectBehaviour LevelSelect => Go("MenuLevelSelect").GetComponent<LevelSelectBehaviour>();
 	static int StarsShown(string button) => Enumerable.Range(0, 3).Count(k => Go(button + "/Star" + k).GetComponent<Renderer>().enabled);
 
-	// ---- 1. main menu ----
+	// ---- main menu ----
 
 	[Fact]
 	public void MainMenuTweensInAndItsButtonsLeadOn()
@@ -65,7 +65,7 @@ public class MenuTests
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
 	}
 
-	// ---- 2. options ----
+	// ---- options ----
 
 	[Fact]
 	public void OptionsSwitchLanguageAndSoundAndARestartKeepsThem()
@@ -130,7 +130,7 @@ public class MenuTests
 		Assert.Equal("Level_1_1=0", PlayerPrefs.GetString("LevelStars"));
 	}
 
-	// ---- 3. level select ----
+	// ---- level select ----
 
 	[Fact]
 	public void LevelSelectPagesOpenZonesByStarsAndByKeyAndOfflineShopsSayNoConnection()
@@ -207,7 +207,7 @@ public class MenuTests
 		Assert.Equal("147/144", Text("zone_3/PackLock(Clone)/StarAmountTextMesh"));
 	}
 
-	// ---- 4. achievements screen ----
+	// ---- achievements screen ----
 
 	[Fact]
 	public void AchievementsScreenPagesEightCardsDoneOnesBright()
@@ -245,7 +245,7 @@ public class MenuTests
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
-	// ---- 5. loading screen and scene changes ----
+	// ---- loading screen and scene changes ----
 
 	[Fact]
 	public void TheLoadingBarFollowsTheLoadAndAnUnknownSceneFallsBackToTheMainMenu()
@@ -270,7 +270,7 @@ public class MenuTests
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
-	// ---- 6. pause ----
+	// ---- pause ----
 
 	[Fact]
 	public void LosingFocusOrPausingALevelPausesItAndThePauseButtonToggles()
@@ -295,7 +295,7 @@ public class MenuTests
 		Assert.True(SoundManager.IsPaused && Active("PlayGraphic"));
 	}
 
-	// ---- 7. volume, quit, first language ----
+	// ---- volume, quit, first language ----
 
 	[Fact]
 	public void VolumeButtonMutesQuitQuitsAndAFirstStartTakesTheSystemLanguage()
@@ -317,7 +317,7 @@ public class MenuTests
 		Assert.Equal("EN", LanguageManager.Instance.getLanguage());
 	}
 
-	// ---- 8. screen fit ----
+	// ---- screen fit ----
 
 	[Fact]
 	public void AnIPadGetsItsLayoutAndANarrowerWideScreenMovesSideItemsIn()

@@ -29,7 +29,7 @@ public class PlayTests
 
 	static int Count(string text, string part) => text.Split(new[] { part }, StringSplitOptions.None).Length - 1;
 
-	// ---- the jobs ----
+	// ---- playing a level ----
 
 	[Fact]
 	public void SwipeMovesTheCubeAndItsColourBumpsWhenBlockedAndIsLogged()
@@ -295,7 +295,7 @@ public class PlayTests
 		Assert.Equal("4", PlayerPrefs.GetString(MenuScenes.AchievementPrefix + "mover1"));
 	}
 
-	// ---- the rules ----
+	// ---- board and progress rules ----
 
 	[Fact]
 	public void EachTagBlocksBumpsOrCarriesACube()
