@@ -77,7 +77,7 @@ public class AchievementBarBehaviour : MonoBehaviour{
 
 		// Enough pages for every card, at least one. For example, 20 achievements give 3 pages and
 		// 16 give 2.
-		totalPageAmount = ((int)achievementList.Count - 1)/amountOnPage + 1;
+		totalPageAmount = (achievementList.Count - 1)/amountOnPage + 1;
 
 		PlaceAchievements();
 
@@ -138,9 +138,9 @@ public class AchievementBarBehaviour : MonoBehaviour{
 
 			// Columns are the outer loop and rows the inner, so cards fill the left column top to
 			// bottom first. x is 435 or 995, and y is 749, 574, 399 or 224.
-			for(int j2 = 0; j2 < totalX; j2++){
+			for(int column = 0; column < totalX; column++){
 
-				for(int k2 = 0; k2 < totalY; k2++){
+				for(int row = 0; row < totalY; row++){
 
 					// Break leaves only the row loop. The column and page loops keep running and
 					// hit the same check, so trailing pages stay empty.
@@ -163,8 +163,8 @@ public class AchievementBarBehaviour : MonoBehaviour{
 					// page.
 					achievementBar.transform.parent = page.transform; //add to page array - layout per page
 	
-					float posX = Mathf.Floor(startX + xInc*j2);
-					float posY = Mathf.Floor(startY + yInc*k2);
+					float posX = Mathf.Floor(startX + xInc*column);
+					float posY = Mathf.Floor(startY + yInc*row);
 	
 					achievementBar.transform.localPosition =  new Vector3(posX,posY, -1);
 					

@@ -128,8 +128,7 @@ public class AchievementSettings: MonoBehaviour
 	/// <returns>The achievement count.</returns>
 	public int GetAchievementCount()
 	{
-		int len = achievementsList.Count;
-		return len;
+		return achievementsList.Count;
 	}
 
 	/// <summary>

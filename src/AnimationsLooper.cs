@@ -14,7 +14,7 @@ public class AnimationsLooper : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
     TapGesture tapGesture = 
-      GetComponent<TouchScript.Gestures.TapGesture>() as TapGesture;
+      GetComponent<TouchScript.Gestures.TapGesture>();
     tapGesture.StateChanged += new System.EventHandler<GestureStateChangeEventArgs>(OnTouch);
 	}
 	
@@ -42,7 +42,7 @@ public class AnimationsLooper : MonoBehaviour {
       skeleton = GetComponentInChildren<SkeletonAnimation>();
     }
     var animations = skeleton.state.Data.SkeletonData.Animations;
-    Spine.Animation animation = (Spine.Animation)animations[animationIndex];
+    Spine.Animation animation = animations[animationIndex];
     skeleton.animationName = animation.Name;
     animationIndex ++;
     // Wrap so the index stays within the animation list, e.g. three animations cycle through 0, 1,

@@ -59,8 +59,8 @@ public class ResizeManager : MonoBehaviour
 		}
 		needsUpdate = false;
 		
-		float aspectRatio = Screen.height/standardScreenSize.y;
-		float scaledWidth = Screen.width/aspectRatio;
+		float heightScale = Screen.height/standardScreenSize.y;
+		float scaledWidth = Screen.width/heightScale;
 		if(standardScreenSize.x > scaledWidth)
 		{
 			AdjustItemPosition(scaledWidth);
@@ -106,11 +106,6 @@ public class ResizeManager : MonoBehaviour
 					newPosition.x = resizeComponent.iPadX;
 				}
 			}
-
-			if(resizeComponent.iPadY != 0)
-			{
-				newPosition.y = resizeComponent.iPadY;
-			}	
 
 			if(resizeComponent.iPadY != 0)
 			{
@@ -171,8 +166,7 @@ public class ResizeManager : MonoBehaviour
 		int l = customResizeComponents.Length;
 		for(int i=0; i<l; i++)
 		{
-			CustomResizeComponent customResizeComponent = customResizeComponents[i];
-			customResizeComponent.OnResizeUpdate(screenWidth,screenHeight);
+			customResizeComponents[i].OnResizeUpdate(screenWidth,screenHeight);
 		}
 	}
 
