@@ -175,8 +175,7 @@ public class AndroidInappsApiProxy : ApiProxy
 		}
 		AndroidInventory inventory  = Singletone<AndroidInAppPurchaseManager>.instance.inventory;                            
         GoogleProductTemplate product = inventory.GetProductDetails(_itemId);
-        string price = product.price;
-        return price;
+        return product.price;
 	}
 
 	public override string GetPrice(string _itemId)

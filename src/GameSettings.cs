@@ -123,10 +123,10 @@ public class GameSettings : MonoBehaviour {
 			// init hotween
 			HOTween.Init(true, true, false);
 			
-			GameObject soundManagerParent = new GameObject();
-			sceneLoadingManager = soundManagerParent.AddComponent< SceneLoadingManager >();
+			GameObject sceneLoadingManagerObject = new GameObject();
+			sceneLoadingManager = sceneLoadingManagerObject.AddComponent< SceneLoadingManager >();
 			
-			DontDestroyOnLoad( soundManagerParent );
+			DontDestroyOnLoad( sceneLoadingManagerObject );
 
 			blackOverlay = GameObject.Find( "BlackOverlay" ).GetComponent< tk2dSprite >();
 			blackOverlay.renderer.enabled = false;
@@ -321,9 +321,9 @@ public class GameSettings : MonoBehaviour {
 			totalRetryAmount++;
 			// ask for facebook like after the player has retried a level 3 times.
 			if(totalRetryAmount >= 3) {
-				int popupTime = Array.IndexOf(showFBLikePopupLevels, previousLoadedLevel);
+				int likeLevelIndex = Array.IndexOf(showFBLikePopupLevels, previousLoadedLevel);
 
-				if( (liked == false) && popupTime != -1 && shownFBLikePopupThisLevel == false)
+				if( (liked == false) && likeLevelIndex != -1 && shownFBLikePopupThisLevel == false)
 				{ 
 					shownFBLikePopupThisLevel = true;
 					totalRetryAmount = 0;
@@ -412,7 +412,7 @@ public class GameSettings : MonoBehaviour {
 			
 			// Turns the store price string into cents, e.g. "$1,99" becomes "1.99" and then 199.
 			// The float product is rounded, since 4.49 * 100 is 448.99997 as a float.
-			int priceInt = Mathf.RoundToInt((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
+			int priceInt = Mathf.RoundToInt(Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
 			ApiManager.Instance.Track("HintsBought:Pack"+Instance.AddZeroes(amount, 2), locale, priceInt);
 		}
 		
@@ -441,7 +441,7 @@ public class GameSettings : MonoBehaviour {
 		// track revenue (Revenue Tracking)
 		string price = ApiManager.Instance.GetPrice(itemId).Replace("$", string.Empty).Replace(",", ".");
 		string locale = "USD"; // just to make this more testable.	
-		int priceInt = Mathf.RoundToInt((float)Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
+		int priceInt = Mathf.RoundToInt(Single.Parse(price, CultureInfo.InvariantCulture.NumberFormat)*100);
 		ApiManager.Instance.Track("KeysBought:Pack"+Instance.AddZeroes(amount, 2), locale, priceInt);
 		
 		SaveData();
@@ -639,12 +639,11 @@ public class GameSettings : MonoBehaviour {
 	/// yet or if every level has stars.
 	/// </summary>
 	public string GetLastUnlocked(){
-		int zones = this.zones;
-		int levelpacks = 24;
+		int levelsPerZone = 24;
 		
 		bool passedOne = false;
 		for(int z = 0; z<zones; z++){
-			for(int l = 0; l<levelpacks; l++){
+			for(int l = 0; l<levelsPerZone; l++){
 				if(levelStars.ContainsKey("Level_"+(z+1)+"_"+(l+1))){
 					passedOne = true;
 				} else {
@@ -698,8 +697,7 @@ public class GameSettings : MonoBehaviour {
 	}
 	
 	public int GetSolutionMoveAmount( string levelName ){
-		List< LogMoveComponent> solutionMoves = GetSolution( levelName );
-		return solutionMoves.Count;
+		return GetSolution( levelName ).Count;
 	}
 	
 	public int GetSolutionCleanMoveAmount( string levelName ){
@@ -877,14 +875,14 @@ public class GameSettings : MonoBehaviour {
 			// Wallet format is "purchased|used|received"; the third field is optional, so a
 			// two-field string such as "2|0" loads with received = 0.
 			string[] hintWallet = hintStr.Split('|');
-			int hintedPurchased = 0;
-			if(hintWallet[0] != string.Empty) hintedPurchased = Convert.ToInt16(hintWallet[0]);
+			int hintsPurchased = 0;
+			if(hintWallet[0] != string.Empty) hintsPurchased = Convert.ToInt16(hintWallet[0]);
 			int hintsUsed = 0;
 			if(hintWallet[1] != string.Empty) hintsUsed = Convert.ToInt16(hintWallet[1]);
 			int hintsRecieved = 0;
 			if(hintWallet.Length > 2 && hintWallet[2] != string.Empty) hintsRecieved = Convert.ToInt16(hintWallet[2]);
 
-			Hints.purchased = hintedPurchased;
+			Hints.purchased = hintsPurchased;
 			Hints.used = hintsUsed;
 			Hints.recieved = hintsRecieved;
 			// A wallet of all zeros is taken as a fresh save and gets one free hint, so amount = 0
@@ -1142,8 +1140,8 @@ public class GameSettings : MonoBehaviour {
 			break;
 			case "Hints":
 				string[] hintWallet = data.stringValue.Split('|');
-				int hintedPurchased = 0;
-				if(hintWallet[0] != string.Empty) hintedPurchased = Convert.ToInt16(hintWallet[0]);
+				int hintsPurchased = 0;
+				if(hintWallet[0] != string.Empty) hintsPurchased = Convert.ToInt16(hintWallet[0]);
 				int hintsUsed = 0;
 				if(hintWallet[1] != string.Empty) hintsUsed = Convert.ToInt16(hintWallet[1]);
 				int hintsRecieved = 0;
@@ -1151,7 +1149,7 @@ public class GameSettings : MonoBehaviour {
 				
 				// Merging keeps the larger value of each counter, so a merge never lowers the
 				// local purchased, used or received totals.
-				if(hintedPurchased >= Hints.purchased) Hints.purchased = hintedPurchased;
+				if(hintsPurchased >= Hints.purchased) Hints.purchased = hintsPurchased;
 				if(hintsUsed >= Hints.used) Hints.used = hintsUsed;
 				if(hintsRecieved >= Hints.recieved) Hints.recieved = hintsRecieved;
 				Hints.amount = Hints.purchased + Hints.recieved - Hints.used;
@@ -1332,10 +1330,10 @@ public class GameSettings : MonoBehaviour {
 				prevStars = levelStars[ values[0] ];
 			}
 			
-			int stars2 = Convert.ToInt16( values[1] );
+			int loadedStars = Convert.ToInt16( values[1] );
 			
-			if( stars2 > prevStars ){
-				levelStars[ values[0] ] = stars2;
+			if( loadedStars > prevStars ){
+				levelStars[ values[0] ] = loadedStars;
 			}
 		}
 	}
@@ -1456,8 +1454,7 @@ public class GameSettings : MonoBehaviour {
 		if(levels.Length != 3) return level;
 		// Pads the name for analytics, e.g. "Level_2_6" becomes "Levelpack02:Level006". A name
 		// without exactly three '_' parts is returned unchanged.
-		String s = "Levelpack"+Instance.AddZeroes(levels[1],2)+":Level"+Instance.AddZeroes(levels[2],3);
-		return s;
+		return "Levelpack"+Instance.AddZeroes(levels[1],2)+":Level"+Instance.AddZeroes(levels[2],3);
 	}
 		
 	// start sending rating info
