@@ -108,21 +108,21 @@ public class CubeDefault : MonoBehaviour, IMovable
 		if(cubeLocked && !touchBeginDetected) {
 			return;
 		}
-    Vector3 currTou = Input.mousePosition;                            
+    Vector3 currTouch = Input.mousePosition;                            
     string swipeType = string.Empty;
 
     // Horizontal offset is checked first, so a diagonal drag past the threshold on both axes
     // counts as left or right.
-    if(startTouch.x - currTou.x > swipeSence) {
+    if(startTouch.x - currTouch.x > swipeSence) {
       swipeType = "left";
     }
-    else if(startTouch.x - currTou.x < -swipeSence) {
+    else if(startTouch.x - currTouch.x < -swipeSence) {
       swipeType = "right";
     }
-    else if(startTouch.y - currTou.y < -swipeSence) {
+    else if(startTouch.y - currTouch.y < -swipeSence) {
       swipeType = "up";
     }
-    else if(startTouch.y - currTou.y > swipeSence) {
+    else if(startTouch.y - currTouch.y > swipeSence) {
       swipeType = "down";
     }
 
@@ -215,8 +215,8 @@ public class CubeDefault : MonoBehaviour, IMovable
 
 			if(pushed) {
 				// A pushed cube plays the bump animation for the side it was hit from.
-				var opppositeSwipeType = GetAnimationNameFromSwipe(GetOppositSwipeType(swipeType));
-				ChangeAnimation(opppositeSwipeType, false);			
+				var bumpAnimationName = GetAnimationNameFromSwipe(GetOppositSwipeType(swipeType));
+				ChangeAnimation(bumpAnimationName, false);			
 			}
 			else {
 				ChangeAnimation("release", false);

@@ -236,12 +236,12 @@ public class LevelScript : MonoBehaviour
 		// Board plus a 100 margin on each side must fit the screen measured in reference units
 		// (screen size divided by the height scale), or the holder is scaled down.
 		float screenBorder = 100;
-		float maxContainerHeight = 100;
+		float verticalScreenBorder = 100;
 		float widthScaleRatio = 1;
 		float heightScaleRatio = 1;
 		
 		float totalGridWidth = totalWidth + (screenBorder * 2);
-		float totalGridHeight = totalHeight + (maxContainerHeight * 2);
+		float totalGridHeight = totalHeight + (verticalScreenBorder * 2);
 		
 		float scaleRelation = Screen.height / ResizeManager.standardScreenSize.y;
 		
@@ -273,12 +273,12 @@ public class LevelScript : MonoBehaviour
 			heightScaleRatio = 1;
 		}
 		
-		double xPos = tk2dCamera.Instance.nativeResolutionWidth * 0.5f;
-		double  yPos = tk2dCamera.Instance.nativeResolutionHeight * 0.5f;
+		float xPos = tk2dCamera.Instance.nativeResolutionWidth * 0.5f;
+		float yPos = tk2dCamera.Instance.nativeResolutionHeight * 0.5f;
 
 		gameObjectHolder.transform.localScale = new Vector3(widthScaleRatio, heightScaleRatio, 1);
 		gameObjectHolderScale = new Vector3(widthScaleRatio, heightScaleRatio, 1);
-		gameObjectHolder.transform.position = new Vector3((float)xPos, (float)yPos, gameObjectHolder.transform.position.z);
+		gameObjectHolder.transform.position = new Vector3(xPos, yPos, gameObjectHolder.transform.position.z);
 
 
 		// Read the corner again after repositioning. GridPosToScreenPos and CreateNewCube build on
@@ -316,23 +316,23 @@ public class LevelScript : MonoBehaviour
 	{
 		// 40000 serves as "larger than any child position", so the minimum of local x and y over
 		// every child is returned. With no children it stays 40000.
-		Vector2 bottomCenter = new Vector2(40000, 40000);
+		Vector2 bottomCorner = new Vector2(40000, 40000);
 	
 		int childCount = parent.transform.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
 			Transform child = parent.transform.GetChild(i);
-			if(child.transform.localPosition.x < bottomCenter.x)
+			if(child.transform.localPosition.x < bottomCorner.x)
 			{
-				bottomCenter.x = child.transform.localPosition.x;
+				bottomCorner.x = child.transform.localPosition.x;
 			}
-			if(child.transform.localPosition.y < bottomCenter.y)
+			if(child.transform.localPosition.y < bottomCorner.y)
 			{
-				bottomCenter.y = child.transform.localPosition.y;
+				bottomCorner.y = child.transform.localPosition.y;
 			}
 		}
 
-		return bottomCenter;
+		return bottomCorner;
 	}
 
 	/// <summary>
@@ -483,8 +483,7 @@ public class LevelScript : MonoBehaviour
 			}
 		}
 
-		DepthSorting depthSc = new DepthSorting();
-		gridArr.Sort(depthSc);
+		gridArr.Sort(new DepthSorting());
 		amount = gridArr.Count;
 
 		for (i = 0; i < amount; i++) 
@@ -531,7 +530,7 @@ public class LevelScript : MonoBehaviour
 		bool goalFound = false;
 
 		Transform child;
-		int i, amount = gameObjectHolder.transform.childCount;;
+		int i, amount = gameObjectHolder.transform.childCount;
 
 		for(i = 0; i < amount; i++)
 		{

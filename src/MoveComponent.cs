@@ -60,11 +60,10 @@ public class MoveComponent : MonoBehaviour {
 					returnTo = Vector3.zero;
 				}else{
 					moving = false;
-					this.gameObject.GetComponent("IMovable");
 					// The piece must also carry an IMovable component or this cast yields null and
 					// the call throws.
-					IMovable EH = (IMovable) this.gameObject.GetComponent("IMovable");
-					EH.OnMoveComplete(movingFake);
+					IMovable movable = (IMovable) this.gameObject.GetComponent("IMovable");
+					movable.OnMoveComplete(movingFake);
 					movingFake = false;
 				}
 			}
