@@ -358,10 +358,10 @@ public class ES : ILanguage {
 	/// covered by this fallback: Dictionary.TryGetValue throws ArgumentNullException for null.
 	/// </summary>
 	public string getText(string _ids){
-		string unTranslatedText;
+		string translatedText;
 		// Keys use the default ordinal, case-sensitive comparer. "keep_me_updated" would not find
 		// "Keep_me_updated", and "level_1_1" would not find "Level_1_1".
-		if (ids.TryGetValue(_ids, out unTranslatedText)){
+		if (ids.TryGetValue(_ids, out translatedText)){
 			return ids[ _ids ];
 		}
 		else {

@@ -27,7 +27,7 @@ public class LanguageManager : MonoBehaviour
     private static LanguageManager m_Singleton;
 
     //Language type
-    public LanguageManager.Languages m_LanguageType;
+    public Languages m_LanguageType;
 
     //Available languages
     static Dictionary<string, ILanguage> availableLanguages = new Dictionary<string, ILanguage>()
@@ -48,7 +48,7 @@ public class LanguageManager : MonoBehaviour
     private string currLangStr;
 
     //Tk2d text mesh refrences
-    private Dictionary<tk2dTextMesh, System.String> tk2dTextList = new Dictionary<tk2dTextMesh, string>();
+    private Dictionary<tk2dTextMesh, string> tk2dTextList = new Dictionary<tk2dTextMesh, string>();
 
     //Is Awake called yet
     private static bool created = false;
@@ -130,8 +130,8 @@ public class LanguageManager : MonoBehaviour
 
 
 
-        currentLanguage = availableLanguages[language.ToString()];
-        currLangStr = language.ToString();
+        currentLanguage = availableLanguages[language];
+        currLangStr = language;
 
         //Search for references to tk2dTextMesh's and refresh these
         updateTextMeshes();

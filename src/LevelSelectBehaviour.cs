@@ -251,8 +251,8 @@ public class LevelSelectBehaviour : MonoBehaviour {
 		int ySpace = 181;
 		int leftXPos = -507;
 		int bottomYpos = 274;
-		int starCount = 0;
-		bool unlockDone = false;
+		int btnIndex = 0;
+		bool levelLocked = false;
 		zones = GameSettings.Instance.zones;
 		screens = zones + upsell;
 		goZones = new GameObject[screens];
@@ -290,8 +290,8 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			// with no title, buttons or lock, so the arrays sized by zones are never indexed with
 			// them.
 			if(i >= zones){
-				GameObject upsell = Instantiate(upsellPrefab,new Vector3(go.transform.position.x,go.transform.position.y,go.transform.position.z), Quaternion.identity) as GameObject;
-				upsell.transform.parent = go.transform;
+				GameObject upsellPage = Instantiate(upsellPrefab,new Vector3(go.transform.position.x,go.transform.position.y,go.transform.position.z), Quaternion.identity) as GameObject;
+				upsellPage.transform.parent = go.transform;
 				continue;
 			}
 
@@ -324,65 +324,65 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			// This is reset for every zone. Within a zone it holds the stars of the previous
 			// button; after a locked button it stays 0, so every later button in the zone is also
 			// locked.
-			int loadingstars = 0;
+			int levelStars = 0;
 			
 			for(j = 0; j < levelsPerZone;j++){
 				levelX = j%6;
 				if(levelX == 0 && j > 0) levelY++;
 
-				// unlockDone true means "build a locked button". A level is locked when the level
+				// levelLocked true means "build a locked button". A level is locked when the level
 				// before it earned no stars.
-				bool prevUnlockDone = unlockDone;
-				unlockDone = false;
-				if(loadingstars == 0) unlockDone = true;
+				bool prevLevelLocked = levelLocked;
+				levelLocked = false;
+				if(levelStars == 0) levelLocked = true;
 
 				// The first level of the first zone is always playable. The first level of a zone
 				// whose unlock flag is set is also playable.
-				if(i == 0 && j == 0 && unlockDone) unlockDone = false;
-				if(unlocked && !prevUnlockDone && i > 0 && j == 0) unlockDone = false;
-				if(unlocked && j == 0) unlockDone = false;
+				if(i == 0 && j == 0 && levelLocked) levelLocked = false;
+				if(unlocked && !prevLevelLocked && i > 0 && j == 0) levelLocked = false;
+				if(unlocked && j == 0) levelLocked = false;
 
-				if(!unlockDone){
-					// starCount advances for both locked and unlocked buttons, so levelBtns[i*24 +
+				if(!levelLocked){
+					// btnIndex advances for both locked and unlocked buttons, so levelBtns[i*24 +
 					// j] is always level j+1 of zone i. SetLevelBtnsActive and the tap handler
 					// rely on that layout.
-					levelBtns[starCount] = Instantiate(levelBtnPrefabs[i],new Vector3(go.transform.position.x+leftXPos+(xOffset*levelX), go.transform.position.y+bottomYpos-(ySpace*levelY),go.transform.position.z), Quaternion.identity) as GameObject;
-					levelBtns[starCount].transform.parent = go.transform;
-					levelBtns[starCount].name = "Level_" + (i+1) + "_" + (j+1);
+					levelBtns[btnIndex] = Instantiate(levelBtnPrefabs[i],new Vector3(go.transform.position.x+leftXPos+(xOffset*levelX), go.transform.position.y+bottomYpos-(ySpace*levelY),go.transform.position.z), Quaternion.identity) as GameObject;
+					levelBtns[btnIndex].transform.parent = go.transform;
+					levelBtns[btnIndex].name = "Level_" + (i+1) + "_" + (j+1);
 
-					Transform tltT = levelBtns[starCount].transform.FindChild("LevelNumber");
-					tltT.GetComponent<tk2dTextMesh>().text = (j+1).ToString();
-					tltT.GetComponent<tk2dTextMesh>().Commit();
+					Transform levelNumber = levelBtns[btnIndex].transform.FindChild("LevelNumber");
+					levelNumber.GetComponent<tk2dTextMesh>().text = (j+1).ToString();
+					levelNumber.GetComponent<tk2dTextMesh>().Commit();
 					
 					// The star lookup uses the button name ("Level_<zone>_<level>"), so that name
 					// format must stay in step with GameSettings.
-					loadingstars = getLevelStars (levelBtns[starCount].name);
-					totalStars += loadingstars;
+					levelStars = getLevelStars (levelBtns[btnIndex].name);
+					totalStars += levelStars;
 					
 					// The prefab is expected to hold children Star0, Star1, ... for at least as
 					// many stars as a level can return.
-					for(int k = 0; k < loadingstars;k++){
-						Transform t = levelBtns[starCount].transform.FindChild("Star" + k);
+					for(int k = 0; k < levelStars;k++){
+						Transform t = levelBtns[btnIndex].transform.FindChild("Star" + k);
 						t.GetComponent<Renderer>().enabled = true;
 					}
 
-					starCount++;
+					btnIndex++;
 				}
 				else{
-					levelBtns[starCount] = Instantiate(lockedBtnPrefabs[i],new Vector3(go.transform.position.x+leftXPos+(xOffset*levelX), go.transform.position.y+bottomYpos-(ySpace*levelY),go.transform.position.z), Quaternion.identity) as GameObject;
-					levelBtns[starCount].transform.parent = go.transform;
+					levelBtns[btnIndex] = Instantiate(lockedBtnPrefabs[i],new Vector3(go.transform.position.x+leftXPos+(xOffset*levelX), go.transform.position.y+bottomYpos-(ySpace*levelY),go.transform.position.z), Quaternion.identity) as GameObject;
+					levelBtns[btnIndex].transform.parent = go.transform;
 					// The "_locked" suffix is what makes the tap handler skip a button, so it must
 					// stay in the name.
-					levelBtns[starCount].name = "Level_" + (i+1) + "_" + (j+1)+"_locked";
+					levelBtns[btnIndex].name = "Level_" + (i+1) + "_" + (j+1)+"_locked";
 					// Locked buttons of locked zones are drawn at 30% alpha. SetLevelBtnsActive
 					// restores full alpha when the zone opens.
 					if(!unlocked){
-						tk2dSprite[] sp = levelBtns[starCount].GetComponentsInChildren<tk2dSprite>(true);
+						tk2dSprite[] sp = levelBtns[btnIndex].GetComponentsInChildren<tk2dSprite>(true);
 						for(int k = 0, l = sp.Length;k < l;k++){
 							sp[k].color = new Color(1,1,1,0.3f);
 						}
 					}
-					starCount++;
+					btnIndex++;
 				}
 			}
 		}
@@ -395,18 +395,18 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			int amount = starsNeededToUnlock[i];
 			GameObject parent = goZones[i];
 
-			GameObject popX = Instantiate(packLockPrefab) as GameObject;
-			zoneLocks[i] = popX;
+			GameObject packLock = Instantiate(packLockPrefab) as GameObject;
+			zoneLocks[i] = packLock;
 
-			popX.transform.position = new Vector3(parent.transform.position.x,parent.transform.position.y,parent.transform.position.z-10f);
-			popX.transform.parent = parent.transform;
+			packLock.transform.position = new Vector3(parent.transform.position.x,parent.transform.position.y,parent.transform.position.z-10f);
+			packLock.transform.parent = parent.transform;
 			
-			Transform starAmount = popX.transform.FindChild("StarAmountTextMesh");
+			Transform starAmount = packLock.transform.FindChild("StarAmountTextMesh");
 			// The label shows current versus needed stars, for example "90/144". The thresholds
 			// are cumulative across all zones.
 			starAmount.GetComponent<tk2dTextMesh>().text = totalStars + "/" + amount;
 			starAmount.GetComponent<tk2dTextMesh>().Commit();
-			UpdatePopupText(popX);
+			UpdatePopupText(packLock);
 		}
 
 		// The maximum is zones * 24 levels * 3 stars, which is 288 for 4 zones.
@@ -440,7 +440,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 		if(GameSettings.Instance.previousLoadedLevel.IndexOf("Level") != -1 && GameSettings.Instance.previousLoadedScene.IndexOf("Result") != -1){
 			Debug.Log("GameSettings.Instance.previousLoadedLevel:" + GameSettings.Instance.previousLoadedLevel);
 			string[] levelnames = GameSettings.Instance.previousLoadedLevel.Split('_');
-			if(Convert.ToInt32(levelnames[2]) < 24){
+			if(Convert.ToInt32(levelnames[2]) < levelsPerZone){
 				return;
 			}
 			int zonedata = Convert.ToInt32(levelnames[1]);
@@ -454,7 +454,6 @@ public class LevelSelectBehaviour : MonoBehaviour {
 		int i;
 		int j;
 		int l;
-		int levelsPerZone = 24;
 
 		// This uses the same zone*24 + level layout that Start used to fill levelBtns.
 		int startIndex = levelsPerZone*zoneId;
@@ -469,9 +468,9 @@ public class LevelSelectBehaviour : MonoBehaviour {
 				levelBtns[startIndex+j].transform.parent = go.transform.parent;
 				levelBtns[startIndex+j].name = "Level_" + (zoneId+1) + "_" + (j+1);
 				
-				Transform tltT = levelBtns[startIndex+j].transform.FindChild("LevelNumber");
-				tltT.GetComponent<tk2dTextMesh>().text = (j+1).ToString();
-				tltT.GetComponent<tk2dTextMesh>().Commit();
+				Transform levelNumber = levelBtns[startIndex+j].transform.FindChild("LevelNumber");
+				levelNumber.GetComponent<tk2dTextMesh>().text = (j+1).ToString();
+				levelNumber.GetComponent<tk2dTextMesh>().Commit();
 				Destroy(go);
 			}
 			else{
@@ -550,7 +549,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 	}
 
 	public void UpdatePopupTexts(){
-		for(int i = zoneLocks.Length, j = 0;j < i;j++){
+		for(int l = zoneLocks.Length, j = 0;j < l;j++){
 			GameObject currLock = zoneLocks[j];
 			if(currLock == null) continue;
 			UpdatePopupText(currLock);
@@ -678,8 +677,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			selectedZoneId = -(screens-1);
 		}
 		
-		int endValueX = (int)(1920*selectedZoneId);
-		newPos.x = endValueX;
+		newPos.x = 1920*selectedZoneId;
 		if(selectedZoneId != previousSelectedZoneId){
 			animating = true;
 			CancelInvoke("SetAnimatingFalse");
@@ -774,8 +772,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			selectedZoneId = -(screens-1);
 		}
 
-		int endValueX = (int)(1920*selectedZoneId);
-		newPos.x = endValueX;
+		newPos.x = 1920*selectedZoneId;
 		
 		// For 0.5 s after a page change, taps on level and social buttons are ignored and arrow
 		// presses are refused.
@@ -803,9 +800,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 	/// <returns>The level stars.</returns>
 	/// <param name="levelName">Level name.</param>
 	int getLevelStars(string levelName){
-		int stars = 0;
-		stars = GameSettings.Instance.GetLevelStars(levelName);
-		return stars;
+		return GameSettings.Instance.GetLevelStars(levelName);
 	}
 
 	/// <summary>
@@ -991,8 +986,7 @@ public class LevelSelectBehaviour : MonoBehaviour {
 			selectedZoneId = -(screens-1);
 		}
 		
-		int endValueX = (int)(1920*(selectedZoneId));
-		newPos.x = endValueX;
+		newPos.x = 1920*selectedZoneId;
 
 		if(selectedZoneId != previousSelectedZoneId){
 			animating = true;

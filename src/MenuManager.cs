@@ -121,8 +121,8 @@ public class MenuManager : MonoBehaviour {
 	/// </summary>
 	public void SetMenuActive(TweenEvent evt) {
 		if (evt.parms != null) {
-			GameObject go = (GameObject)((object[])evt.parms)[0];
-			bool state = (bool)((object[])evt.parms)[1];
+			GameObject go = (GameObject)evt.parms[0];
+			bool state = (bool)evt.parms[1];
 			go.SetActive(state);
 		}
 	}

@@ -13,10 +13,10 @@ public class SetTk2dText : MonoBehaviour {
         // An empty key leaves the mesh text as authored and unregistered.
         if (TextId != string.Empty)
         {
-            string debugString = LanguageManager.Instance.getText(TextId);
+            string translatedText = LanguageManager.Instance.getText(TextId);
             // Expects a tk2dTextMesh on the same GameObject.
             tk2dTextMesh textMesh = transform.GetComponent<tk2dTextMesh>();
-            textMesh.text = debugString;
+            textMesh.text = translatedText;
             textMesh.Commit();
 
             //Register this text mesh to our language manager so we can refresh when we change our language
